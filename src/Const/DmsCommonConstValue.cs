@@ -1,6 +1,5 @@
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.FormControl;
-using Stec.Common.Log;
 using System.ComponentModel;
 using System.Security.Cryptography;
 

@@ -1635,6 +1635,10 @@ namespace DrawingManagementCommon.Const
         ZOKUSEI_SELECT_ID = 4,
         /// <summary>属性値</summary>
         ZOKUSEI_VALUE = 5,
+        /// <summary>選択値一覧</summary>
+        SELECT_LIST = 6,
+        /// <summary>採番一覧</summary>
+        SAIBAN_LIST = 7,
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using DrawingManagementCommon.Data;
+using DrawingManagementCommon.Trans;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Option;
 using System;

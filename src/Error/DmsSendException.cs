@@ -1,5 +1,6 @@
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Trans;
+using DrawingManagementCommon.FormControl;
 using Stec.Common.Log;
 using System;
 using System.Diagnostics;

@@ -1,8 +1,8 @@
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Trans;
+using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Utility;
 using System.IO;
-using Velmeren.Common.Log;
 
 namespace DrawingManagementCommon.Files
 {

@@ -4,7 +4,6 @@ using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Message;
 using DrawingManagementCommon.Node;
-using DrawingManagementCommon.Trans;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

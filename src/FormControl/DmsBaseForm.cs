@@ -13,7 +13,6 @@ using DrawingManagementCommon.Lock;
 using DrawingManagementCommon.Message;
 using DrawingManagementCommon.Trans;
 using Stec.FormControl.Forms;
-using Stec.FormControl.ToolStrips;
 
 namespace DrawingManagementCommon.FormControl
 {
@@ -1284,7 +1283,7 @@ namespace DrawingManagementCommon.FormControl
             this.Controls.Add(this.statusbar);
             this.Icon = (Icon)resources.GetObject("$this.Icon");
             this.Name = "DmsBaseForm";
-            this.Showed += new EventHandler(this.DmsBaseForm_Shown);
+            this.Shown += new EventHandler(this.DmsBaseForm_Shown);
             this.Font = new Font("Meiryo", 9F);
             this.FormClosed += new FormClosedEventHandler(this.DmsBaseForm_FormClosed);
             this.SizeChanged += new EventHandler(this.DmsBaseForm_SizeChanged);

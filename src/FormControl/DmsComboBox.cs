@@ -1,4 +1,3 @@
-using DrawingManagementCommon.Attribute;
 using DrawingManagementCommon.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

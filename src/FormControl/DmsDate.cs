@@ -1,4 +1,3 @@
-using DrawingManagementCommon.Attribute;
 using DrawingManagementCommon.Common;
 using DrawingManagementCommon.Properties;
 using Velmeren.Common.Utility;

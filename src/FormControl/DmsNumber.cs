@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using Velmeren.Common.Log;
 
 using static DrawingManagementCommon.Const.DmsCommonConstValue;
 
@@ -173,7 +172,7 @@ namespace DrawingManagementCommon.FormControl
         /// <param name="m"></param>
         /// <param name="keyData"></param>
         /// <returns></returns>
-        protected override bool ProcessCmdKey(ref Message m, Keys keyData)
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message m, Keys keyData)
         {
             Keys key = keyData & Keys.KeyCode;
             Keys descriptor = keyData & Keys.Modifiers;

@@ -1,5 +1,3 @@
-using DrawingManagementCommon.Attribute;
-using DrawingManagementCommon.Constants;
 using DrawingManagementCommon.Utility;
 using System.Windows.Forms;
 

@@ -233,7 +233,7 @@ namespace DrawingManagementCommon.FormControl
         /// <param name="m">メッセージ</param>
         /// <param name="keyData">入力キー</param>
         /// <returns>処理結果</returns>
-        protected override bool ProcessCmdKey(ref Message m, Keys keyData)
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message m, Keys keyData)
         {
             Keys key = keyData & Keys.KeyCode;
             Keys descriptor = keyData & Keys.Modifiers;
@@ -344,7 +344,7 @@ namespace DrawingManagementCommon.FormControl
         /// プレースホルダを表示するために、メッセージに割り込みを作る。
         /// </summary>
         /// <param name="m">Windowsメッセージ</param>
-        protected override void WndProc(ref Message m)
+        protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             base.WndProc(ref m);
             // 0xF is WM_PAINT; the placeholder is drawn after the native paint so that it sits on

@@ -532,18 +532,18 @@ namespace DrawingManagementCommon.FormControl
 
             Format = zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU.INPUT_FORM.ToString()].ToString();
 
-            Label = zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU.ZOKUSEI_KOMOKU_NAME.ToString()].ToString();
-            Required = "1".Equals(zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU.MUST_INPUT_FLG.ToString()]);
-            Disabled = "1".Equals(zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU.INPUT_DISABLED_FLG.ToString()]);
-            IsSelectOnly = "1".Equals(zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU.SELECT_ONLY_FLG.ToString()]);
+            Label = zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU_NAME.ZOKUSEI_KOMOKU_NAME.ToString()].ToString();
+            Required = "1".Equals(zokuseiSetting[Const.TBM_ZOKUSEI_SET.MUST_INPUT_FLG.ToString()]);
+            Disabled = "1".Equals(zokuseiSetting[Const.TBM_ZOKUSEI_SET.INPUT_DISABLED_FLG.ToString()]);
+            IsSelectOnly = "1".Equals(zokuseiSetting[Const.TBM_ZOKUSEI_SET.SELECT_ONLY_FLG.ToString()]);
 
             if (zokuseiSetting.Table.Columns.Contains("IS_READ_ONLY_MODE"))
             {
                 ReadOnlyMode = "1".Equals(zokuseiSetting["IS_READ_ONLY_MODE"]);
             }
 
-            Zokusei_Group_Id = zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU.ZOKUSEI_GROUP_ID.ToString()].ToString();
-            Zokusei_Group_Name = zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU.ZOKUSEI_GROUP_NAME.ToString()].ToString();
+            Zokusei_Group_Id = zokuseiSetting[Const.TBM_ZOKUSEI_SET.ZOKUSEI_GROUP_ID.ToString()].ToString();
+            Zokusei_Group_Name = zokuseiSetting[Const.TBM_ZOKUSEI_GROUP_NAME.ZOKUSEI_GROUP_NAME.ToString()].ToString();
             Zokusei_Komoku_Id = zokuseiSetting[Const.TBM_ZOKUSEI_KOMOKU.ZOKUSEI_KOMOKU_ID.ToString()].ToString();
 
             //IMEモード

@@ -1252,5 +1252,13 @@ namespace DrawingManagementCommon.Lang
         /// unchanged, whereas inserting higher up renumbers everything that follows.
         /// </summary>
         remarksNoCheckMulti,
+        inquiry,
+        applicationReturn,
+        MachineChgServerNo,
+        MachineChgLocalNo,
+        MachineChgServerOverW,
+        MachineChgServerW,
+        MachineChgLocalOverW,
+        MachineChgLocalW,
     }
 }

@@ -1,4 +1,3 @@
-using Stec.Common.Excepts;
 using Stec.Common.Log;
 using Stec.Common.Message;
 

@@ -1,12 +1,11 @@
-using DrawingManagementCommon.Activity;
 using DrawingManagementCommon.Const;
 using System;
 using System.Windows.Forms;
 using DrawingManagementCommon.Lang;
+using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Model;
 using System.ComponentModel;
 using DrawingManagementCommon.Data;
-using Stec.Common.Connection;
 using DrawingManagementCommon.Option;
 
 namespace DrawingManagementCommon.Node

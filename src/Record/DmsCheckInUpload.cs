@@ -11,8 +11,6 @@ using DrawingManagementCommon.Lang;
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Message;
-using DrawingManagementCommon.Utils;
-using DrawingManagementCommon.Dialog;
 using DrawingManagementCommon.Model;
 using DrawingManagementCommon.Data;
 using System.Threading.Tasks;
