@@ -2,11 +2,12 @@
 # Builds the library, its stand-ins, the example and the tests, then runs the tests on Mono under Xvfb.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+dotnet build examples/DmsExample -nologo -v q
 dotnet build tests/DrawingManagementCommon.Tests -nologo -v q
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" tests/DrawingManagementCommon.Tests/bin/Debug/net48/DrawingManagementCommon.Tests.dll -noshadow "$@" 2>&1 | tee "$out"
+timeout 1500 xvfb-run -a mono "$runner" tests/DrawingManagementCommon.Tests/bin/Debug/net48/DrawingManagementCommon.Tests.dll -noshadow "$@" 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
 # The plain closing line: N passed, N failed

@@ -58,13 +58,13 @@ namespace DrawingManagementCommon.Files
             if (extensionLength == 0)
             {
                 // 拡張子が取得できない場合
-                DMSMessageBox.ShowMessage("E0075");
+                DMSMessageBox.ShowMessage("E0105");
                 return false;
             }
             else if (extensionLength > 20)
             {
                 // 拡張子文字数チェック（拡張子最大文字数：20）
-                DMSMessageBox.ShowMessage("E0105", info.Name);
+                DMSMessageBox.ShowMessage("E0075", info.Name);
                 return false;
             }
 

@@ -383,8 +383,8 @@ namespace DrawingManagementCommon.Files
         {
             bool res = false;
             string FilePath = this.Hidden_FilePath + Path.DirectorySeparatorChar + this.Hidden_FileName;
-            // The default (isReadOnly false) checks the edit folder, not the work folder. Both
-            // save-as callers use that default but then copy from the work folder.
+            // The default (isReadOnly false) checks the edit folder; true checks the work folder,
+            // which the save-as fallbacks copy from.
             if (!isReadOnly)
             {
                 FilePath = this.Hidden_EditFilePath + Path.DirectorySeparatorChar + this.Hidden_FileName;
@@ -548,7 +548,7 @@ namespace DrawingManagementCommon.Files
                         // fallback. File.Copy throws if the chosen target already exists.
                         if (string.IsNullOrWhiteSpace(dmsWR.ResMessageId))
                         {
-                            if (HiddenFileExists())
+                            if (HiddenFileExists(true))
                             {
                                 string wkFile = this.Hidden_FilePath + Path.DirectorySeparatorChar + Path.DirectorySeparatorChar + this.Hidden_FileName;
                                 File.Copy(wkFile, sfd.FileName);
@@ -634,7 +634,7 @@ namespace DrawingManagementCommon.Files
                 {
                     if (string.IsNullOrWhiteSpace(dmsWR.ResMessageId))
                     {
-                        if (HiddenFileExists())
+                        if (HiddenFileExists(true))
                         {
                             string wkFile = this.Hidden_FilePath + Path.DirectorySeparatorChar + Path.DirectorySeparatorChar + this.Hidden_FileName;
                             File.Copy(wkFile, FilePath);
@@ -1037,8 +1037,7 @@ namespace DrawingManagementCommon.Files
         /// </summary>
         public bool DeleteWorkFiles()
         {
-            // Result is never set to true, so this method always returns false. Errors such as a
-            // locked file stop the cleanup partway, with no report.
+            // Errors such as a locked file stop the cleanup partway and leave the result false.
             bool Result = false;
             try
             {
@@ -1061,6 +1060,7 @@ namespace DrawingManagementCommon.Files
                 {
                     System.IO.File.Delete(F);
                 }
+                Result = true;
             }
             catch (Exception ex)
             {
@@ -1122,10 +1122,8 @@ namespace DrawingManagementCommon.Files
             {
                 try
                 {
-                    // The value passed here is a local-zone time, yet it is handed to the UTC
-                    // setter, so the creation time stored on the file is shifted by the local
-                    // offset from UTC.
-                    File.SetCreationTimeUtc(path, ConvertDBTimeToLocalTimeZone(fileMakeTime.Value));
+                    // The value passed here is a local-zone time, so the local-time setter takes it.
+                    File.SetCreationTime(path, ConvertDBTimeToLocalTimeZone(fileMakeTime.Value));
                 }
                 catch (Exception ex)
                 {
@@ -1137,7 +1135,7 @@ namespace DrawingManagementCommon.Files
             {
                 try
                 {
-                    File.SetLastWriteTimeUtc(path, ConvertDBTimeToLocalTimeZone(fileUpdTime.Value));
+                    File.SetLastWriteTime(path, ConvertDBTimeToLocalTimeZone(fileUpdTime.Value));
                 }
                 catch (Exception ex)
                 {

@@ -624,10 +624,10 @@ namespace DrawingManagementCommon.FormControl
         private int HaitaIndex(DmsHaitaItem item)
         {
             //排他区分は必須
-            HAITA haitaKbn;
-            // When the stored type text does not parse as a HAITA name, haitaKbn keeps its default
-            // value and the search runs with that.
-            Enum.TryParse(item.HAITA_KBN, out haitaKbn);
+            HAITA haitaKbn = default(HAITA);
+            // The stored type text is the member's Description (the lock key); when none matches,
+            // haitaKbn keeps its default value and the search runs with that.
+            foreach (HAITA h in Enum.GetValues(typeof(HAITA))) if (EnumUtility.GetDescription(h) == item.HAITA_KBN) haitaKbn = h;
 
             // Duplicate detection always compares both keys.
             return HaitaIndex(haitaKbn, new string[] { item.KEY1, item.KEY2, }, false);
@@ -1026,7 +1026,7 @@ namespace DrawingManagementCommon.FormControl
             if (!String.IsNullOrEmpty(titleFormat))
             {
                 //タイトルフォーマットをあてて画面表示名を格納
-                base.Text = String.Format(this.titleFormat, AppTitle);
+                base.Text = String.Format(this.titleFormat, ScreenDispName, AppTitle);
             }
             else
             {
@@ -1071,7 +1071,7 @@ namespace DrawingManagementCommon.FormControl
                 if (!String.IsNullOrEmpty(titleFormat))
                 {
                     //タイトルフォーマットをあてて画面表示名を格納
-                    gotTitle = String.Format(this.titleFormat, AppTitle);
+                    gotTitle = String.Format(this.titleFormat, ScreenDispName, AppTitle);
                 }
                 else
                 {

@@ -177,9 +177,9 @@ namespace DrawingManagementCommon.FormControl
 			}
 			set
 			{
-				// When the stored value is null, no range check runs, and with AllowNull false the
-				// date becomes today before the incoming value replaces it.
-				if (!this.value.HasValue)
+				// An incoming null is kept only with AllowNull; otherwise the date becomes today.
+				// A date outside MinDate..MaxDate is ignored.
+				if (!value.HasValue)
 				{
 					if (AllowNull)
 					{
@@ -194,7 +194,7 @@ namespace DrawingManagementCommon.FormControl
 				{
 					return;
 				}
-				this.value = value;
+				else this.value = value;
 				SetDateTimeText();
 				OnNotifyPropertyChanged("Value");
 				OnValueChanged(new EventArgs());

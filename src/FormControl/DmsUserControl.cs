@@ -24,8 +24,7 @@ namespace DrawingManagementCommon.FormControl
 
         /// <summary>
         /// Keys are "ParentName.Name" or "Name". Hashtable.Add throws on a duplicate key.
-        /// GetCtrlLst fills this table, but no shown code calls it, so SetEnabled and
-        /// ResetErrorColor act only on entries that something else adds.
+        /// OnLoad fills this table through GetCtrlLst for SetEnabled and ResetErrorColor.
         /// </summary>
         private Hashtable ctlThisFormControlList = new Hashtable();
 
@@ -61,6 +60,8 @@ namespace DrawingManagementCommon.FormControl
                 // Runs before base.OnLoad, so Load handlers can re-enable selected controls after
                 // the blanket disable. The second argument also sets ReadOnly wherever it can be
                 // written.
+                this.ctlThisFormControlList.Clear();
+                GetCtrlLst(this);
                 if (this.BeforeLoadControlDisable) this.SetEnabled(false, true);
                 base.OnLoad(e);
                 // If a Load handler throws, this line is skipped and the control stays hidden.

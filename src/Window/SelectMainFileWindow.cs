@@ -101,8 +101,8 @@ namespace DrawingManagementCommon.Window
         /// </summary>
         protected virtual void InitLabel()
         {
-            Lbl_NameL.LabelTypeId = LabelId.openFileOnLocal;
-            Lbl_NameS.LabelTypeId = LabelId.openFileOnServer;
+            Lbl_NameL.LabelTypeId = LabelId.fileUpdTimeLocal;
+            Lbl_NameS.LabelTypeId = LabelId.fileUpdTimeServer;
             Rad_OpenLocal.Text = DmsLanguage.GetText(LabelId.openFileOnLocal);
             Rad_OpenServer.Text = DmsLanguage.GetText(LabelId.openFileOnServer);
             Rad_ChgYes.Text = DmsLanguage.GetText(LabelId.selectYes);
