@@ -61,6 +61,13 @@ public static class Env
         return user;
     }
 
+    /// <summary>Undoes DmsBaseForm.GenericEventAdd, whose static subscriptions outlive the form.</summary>
+    public static void Unsubscribe(DmsBaseForm form)
+    {
+        DMSMessageBox.Generic -= form.DmsBaseForm_Generic;
+        DmsWebRequest.Generic -= form.DmsBaseForm_Generic;
+    }
+
     /// <summary>Runs the action, answering every modal form it opens of the given type name
     /// (a message box when null) with the answer; returns the texts of the messages shown.</summary>
     public static List<string> Answering(DialogResult answer, Action action, string formType = "MessageBoxForm", Action<Form> fill = null)
