@@ -68,19 +68,32 @@ public static class Env
         DmsWebRequest.Generic -= form.DmsBaseForm_Generic;
     }
 
-    /// <summary>Runs the action, answering every modal form it opens of the given type name
-    /// (a message box when null) with the answer; returns the texts of the messages shown.</summary>
-    public static List<string> Answering(DialogResult answer, Action action, string formType = "MessageBoxForm", Action<Form> fill = null)
+    /// <summary>Runs the action, answering each message box it opens with the answer, a file dialog
+    /// by typing saveAs and pressing Save, and any other modal form through other; returns the
+    /// texts of the messages shown.</summary>
+    public static List<string> Answering(DialogResult answer, Action action, string saveAs = null, Action<Form> other = null)
     {
         var shown = new List<string>();
         DMSMessageBox.GenericEventHandler record = (s, e) => { if (e.Key == "SendErrMessage") shown.Add((string)e.Values[0]); };
         var timer = new Timer { Interval = 50 };
         timer.Tick += (s, e) =>
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.GetType().Name == formType).ToList())
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
             {
-                fill?.Invoke(f);
-                f.DialogResult = answer;
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    f.DialogResult = answer;
+                }
+                else if (f.GetType().Name == "DialogForm" && saveAs != null)
+                {
+                    var controls = f.Controls.Cast<Control>().ToList();
+                    controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = saveAs;
+                    controls.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                }
+                else
+                {
+                    other?.Invoke(f);
+                }
             }
         };
         DMSMessageBox.Generic += record;
