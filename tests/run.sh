@@ -7,7 +7,7 @@ dotnet build tests/DrawingManagementCommon.Tests -nologo -v q
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
 set +e
-timeout 1500 xvfb-run -a mono "$runner" tests/DrawingManagementCommon.Tests/bin/Debug/net48/DrawingManagementCommon.Tests.dll -noshadow "$@" 2>&1 | tee "$out"
+timeout 1500 xvfb-run -a mono --debug "$runner" tests/DrawingManagementCommon.Tests/bin/Debug/net48/DrawingManagementCommon.Tests.dll -noshadow "$@" 2>&1 | tee "$out"
 rc=${PIPESTATUS[0]}
 set -e
 # The plain closing line: N passed, N failed

@@ -7,13 +7,11 @@ using Stec.Common.Utility;
 using Stec.FormControl;
 using Stec.FormControl.Extensions;
 using Stec.FormControl.Spread;
-using Stec.FormControl.Spread.CellType;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.KeyboardBehaviors;
 
 using DrawingManagementCommon.Const;
 using DrawingManagementCommon.Zokusei;
@@ -458,6 +456,7 @@ namespace DrawingManagementCommon.FormControl
         {
             try
             {
+                isEditing = true;
             }
             catch
             {
@@ -477,6 +476,7 @@ namespace DrawingManagementCommon.FormControl
         {
             try
             {
+                isEditing = false;
             }
             catch
             {
@@ -499,8 +499,7 @@ namespace DrawingManagementCommon.FormControl
                 //編集中の場合、マウスホールイベントを無効にする
                 if (isIgnoreEditingMouseWheelEvent)
                 {
-                    // isEditing is never set true in this class, so with the flag on the wheel
-                    // still passes to the base.
+                    // isEditing follows OnEditModeOn/Off, so the wheel is held back during an edit.
                     if (!isEditing)
                         base.OnMouseWheel(e);
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
@@ -307,7 +306,7 @@ namespace DrawingManagementCommon.Zokusei
                         }
                         else
                         {
-                            regExp = @"^(?<pre>.*|)(?<zero>0)(?<dot>\.|)(?<digits>0*|)(?<pst>.*)$";
+                            regExp = @"^(?<pre>.*?|)(?<zero>0)(?<dot>\.|)(?<digits>0*|)(?<pst>.*)$";
                         }
                         MatchCollection mc = Regex.Matches(form, regExp);
                         if (mc.Count > 0)

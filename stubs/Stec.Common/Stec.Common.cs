@@ -1,4 +1,4 @@
-// Stand-in for the Stec.Common framework (logging, message kinds, array helper): only the members
+// Stand-in for the Stec.Common framework (logging, message kinds, array, convert and string helpers): only the members
 // the library calls, written from its callers.
 using System;
 using System.Diagnostics;
@@ -43,5 +43,23 @@ namespace Stec.Common.Utility
     public static class ArrayUtility
     {
         public static bool IsNullOrEmpty(Array array) { return array == null || array.Length == 0; }
+    }
+
+    public static class ConvertUtility
+    {
+        /// <summary>The value's text, or the default for null and DBNull.</summary>
+        public static string ToString(object value, string defaultValue)
+        {
+            return value == null || value == DBNull.Value ? defaultValue : value.ToString();
+        }
+    }
+
+    public static class StringUtility
+    {
+        /// <summary>Byte length in Shift_JIS, where a full-width character counts two.</summary>
+        public static int GetByteLength(string value)
+        {
+            return string.IsNullOrEmpty(value) ? 0 : System.Text.Encoding.GetEncoding("Shift_JIS").GetByteCount(value);
+        }
     }
 }
