@@ -158,7 +158,9 @@ namespace DrawingManagementCommon.Print
             string defaultPrinter = printDocument.PrinterSettings.PrinterName;
             try
             {
-                targetForm.Show();
+                // Only the helper form this class created is shown and closed here; a form passed in
+                // belongs to the caller.
+                if (createForm) targetForm.Show();
                 foreach (DmsPrintItem pdfName in pdfFileNames)
                 {
                     string target = pdfName.FilePath;
@@ -218,7 +220,7 @@ namespace DrawingManagementCommon.Print
                         }
                     }
                 }
-                targetForm.Close();
+                if (createForm) targetForm.Close();
             }
             catch
             {

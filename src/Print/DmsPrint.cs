@@ -9,8 +9,6 @@ using Stec.Common.Log;
 using DrawingManagementCommon.FormControl;
 using DrawingManagementCommon.Data;
 using DrawingManagementCommon.Common;
-using Stec.FormControl.Print;
-using Stec.Common.File;
 
 namespace DrawingManagementCommon.Print
 {
