@@ -40,4 +40,20 @@ public class LockTests
             Assert.True(second.isHaitaEditable());
         }
     }
+
+    [Fact]
+    public void RetakingALockKeepsOneEntryPerKey()
+    {
+        Env.Login("user1", "user1pass");
+        using (var form = new DmsBaseForm { GamenId = FormId.SearchJoken })
+        {
+            form.Show();
+            form.HaitaLock(HAITA.SEARCH_JOKEN, new[] { "S0001" });
+            form.HaitaLock(HAITA.SEARCH_JOKEN, new[] { "S0001" });
+            Assert.True(form.isHaitaEditable(0));
+            Assert.False(form.isHaitaEditable(1));
+            form.HaitaRelese(HAITA.SEARCH_JOKEN, new[] { "S0001" });
+            Assert.False(form.isHaitaEditable(0));
+        }
+    }
 }
