@@ -80,7 +80,7 @@ public class PrintTests
             other: f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()));
         // The finally block resets the default printer through the Windows COM object
         // WScript.Network, which Mono does not have.
-        Assert.True(ex == null || ex is NotImplementedException || ex is ArgumentNullException, ex?.ToString());
+        Assert.True(ex == null || ex is NotImplementedException, ex?.ToString());
         for (int i = 0; i < 300; i++)
         {
             var job = Directory.GetFiles(Spool).Where(f => !before.Contains(f)).FirstOrDefault();
