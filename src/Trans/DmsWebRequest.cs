@@ -78,12 +78,12 @@ namespace DrawingManagementCommon.Trans
 
         public Task<bool> DoPostAsync(bool isShowMessage, string option)
         {
-            return Task.FromResult(Send(new StringContent(BuildJson(), Encoding.UTF8, "application/json"), isShowMessage, null, null));
+            return Task.FromResult(Send(JsonContent(), isShowMessage, null, null));
         }
 
         public Task<bool> DoDownload(string folder, string fileName, bool isShowMessage, bool isPdf)
         {
-            return Task.FromResult(Send(new StringContent(BuildJson(), Encoding.UTF8, "application/json"), isShowMessage, folder, fileName));
+            return Task.FromResult(Send(JsonContent(), isShowMessage, folder, fileName));
         }
 
         public Task<bool> FileuploadAsync(List<string> files, bool isShowMessage)
@@ -108,7 +108,7 @@ namespace DrawingManagementCommon.Trans
                 SetParams("ExceptionType", ex.GetType().FullName);
                 SetParams("ExceptionMessage", ex.Message);
                 SetParams("StackTrace", ex.StackTrace);
-                var content = new StringContent(BuildJson(), Encoding.UTF8, "application/json");
+                var content = JsonContent();
                 string url = Url;
                 return Task.Run(async () =>
                 {
@@ -140,6 +140,11 @@ namespace DrawingManagementCommon.Trans
             get { return SystemVariable.APIUrl + "/" + SystemVariable.Context + EnumUtility.GetDescription(WebAPI); }
         }
 
+        private HttpContent JsonContent()
+        {
+            return new StringContent(BuildJson(), Encoding.UTF8, "application/json");
+        }
+
         private string BuildJson()
         {
             var json = new JObject();
@@ -160,7 +165,7 @@ namespace DrawingManagementCommon.Trans
         private HttpContent BuildMultipart(IEnumerable<Tuple<string, string>> files)
         {
             var content = new MultipartFormDataContent();
-            content.Add(new StringContent(BuildJson(), Encoding.UTF8, "application/json"), "json");
+            content.Add(JsonContent(), "json");
             foreach (var f in files)
             {
                 content.Add(new ByteArrayContent(File.ReadAllBytes(f.Item1)), Request.UploadFile.ToString(), Uri.EscapeDataString(f.Item2));
