@@ -468,7 +468,7 @@ namespace DrawingManagementCommon.Files
                 if (Result.Result)
                 {
 
-                    // The server decides the saved file name, and the name may arrive
+                    // DownloadFileName is the name the file was saved under, given or the server's,
                     // percent-encoded. Hidden_PdfFileName ends up holding the unescaped name, so
                     // later opens use the name actually written to disk.
                     Hidden_PdfFileName = dmsWR.DownloadFileName;
@@ -740,7 +740,7 @@ namespace DrawingManagementCommon.Files
 
                             if (ErrorFiles.Count > 0)
                             {
-                                DMSMessageBox.ShowMessage(ErrorFiles[0].MessageId);
+                                DMSMessageBox.ShowMessage(ErrorFiles[0].MessageId, ErrorFiles[0].ResMessageArgs);
                             }
                             else
                             {

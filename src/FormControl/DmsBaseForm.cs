@@ -672,7 +672,7 @@ namespace DrawingManagementCommon.FormControl
                     if (!String.IsNullOrWhiteSpace(haitaList[haitaidx].HAITA_KBN))
                     {
                         //編集不可
-                        SetHaitaNGMessage();
+                        SetHaitaNGMessage(haitaidx);
                     }
                 }
             }
@@ -712,10 +712,10 @@ namespace DrawingManagementCommon.FormControl
         /// <summary>
         /// ステータスバーに「他利用による閲覧のみ」メッセージを設定します
         /// </summary>
-        private void SetHaitaNGMessage()
+        private void SetHaitaNGMessage(int idx)
         {
-            // The text is built from the entry at the current index, haitaIdx.
-            DmsHaitaItem oHaitaItem = haitaList[haitaIdx];
+            // The text is built from the entry that was checked.
+            DmsHaitaItem oHaitaItem = haitaList[idx];
             this.Lbl_Haita.Text = DmsMessage.GetMessageWithId("S0002", oHaitaItem.HAITA_USER_NAME, oHaitaItem.HAITA_DATE);
             this.Lbl_Haita.ToolTipText = oHaitaItem.HAITA_KBN_NAME + "(" + oHaitaItem.HAITA_DATE + ") ";
             this.Lbl_Haita.Image = DrawingManagementCommon.Properties.Resources._lock;

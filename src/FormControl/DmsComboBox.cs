@@ -355,6 +355,7 @@ namespace DrawingManagementCommon.FormControl
 			// Keys are only suppressed in read-only mode.
 			if (!this.ReadOnly)
 			{
+				base.OnKeyDown(e);
 				return;
 			}
 			switch (e.KeyCode)
@@ -383,6 +384,7 @@ namespace DrawingManagementCommon.FormControl
 			if (!this.ReadOnly)
 			{
 				this.keyPressHandled = false;
+				base.OnKeyPress(e);
 				return;
 			}
 			if (this.keyPressHandled)

@@ -99,9 +99,7 @@ namespace DrawingManagementCommon.Node
             w_entity.ZOKUSEI_GROUP_NAME = v.ZOKUSEI_GROUP_NAME;
             w_entity.ZOKUSEI_KOMOKU_ID = v.ZOKUSEI_KOMOKU_ID;
             w_entity.ZOKUSEI_KOMOKU_NAME = v.ZOKUSEI_KOMOKU_NAME;
-            // ZOKUSEI_SELECT_VALUE is filled from ZOKUSEI_KOMOKU_NAME, so after conversion both
-            // hold the same text.
-            w_entity.ZOKUSEI_SELECT_VALUE = v.ZOKUSEI_KOMOKU_NAME;
+            w_entity.ZOKUSEI_SELECT_VALUE = v.ZOKUSEI_SELECT_VALUE;
             w_entity.RECORD_ID = v.RECORD_ID;
             w_entity.FILE_ID = v.FILE_ID;
             w_entity.DOC_KIND_KBN = v.DOC_KIND_KBN;

@@ -208,7 +208,7 @@ namespace DrawingManagementCommon.Trans
                 var disposition = res.Content.Headers.ContentDisposition;
                 if (folder != null && disposition != null)
                 {
-                    DownloadFileName = disposition.FileName.Trim('"');
+                    DownloadFileName = fileName != null ? Uri.EscapeDataString(fileName) : disposition.FileName.Trim('"');
                     Directory.CreateDirectory(folder);
                     using (var file = File.Create(Path.Combine(folder, fileName ?? Uri.UnescapeDataString(DownloadFileName))))
                     {

@@ -157,7 +157,12 @@ public class ControlTests
             combo.ResetDataSource();
             Assert.Equal(4, combo.Items.Count);
 
+            int downs = 0;
+            combo.KeyDown += (s, e) => downs++;
+            combo.SelectedIndex = 1;
             Assert.False(combo.Key(Keys.Down));
+            Assert.Equal(2, combo.SelectedIndex);
+            Assert.Equal(1, downs);
             combo.ReadOnly = true;
             Assert.True(combo.Key(Keys.Down));
 

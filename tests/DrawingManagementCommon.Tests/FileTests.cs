@@ -189,7 +189,7 @@ public class FileTests
             Assert.True(other.DowonloadSaveTo(form));
             var shown = Env.Answering(DialogResult.OK, () => Assert.False(other.Upload(form)));
             Assert.Equal("E0061", other.ErrorFiles.Single().MessageId);
-            Assert.Single(shown);
+            Assert.Equal(new[] { "他の端末(" + Environment.MachineName + ")で編集中です。" }, shown);
         }
     }
 
@@ -201,6 +201,9 @@ public class FileTests
             var pdf = new DmsRecordFilePDF("R0002", 2, "Valve 図面");
             Assert.True(pdf.DownloadPdf(form));
             Assert.Equal("Valve 図面.pdf", pdf.Hidden_PdfFileName);
+            Assert.True(pdf.DownloadPdf(form, false, false, true));
+            Assert.Equal("R0002_2.pdf", pdf.Hidden_PdfFileName);
+            Assert.True(File.Exists(Path.Combine(pdf.Hidden_PdfPath, pdf.Hidden_PdfFileName)));
             string at = Folder("pdf");
             Assert.True(pdf.DownloadSavePdfAt(form, at));
             Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(at, "Valve 図面.pdf")));

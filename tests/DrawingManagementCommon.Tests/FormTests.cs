@@ -50,7 +50,7 @@ public class FormTests
         var tree = new TreeView { LabelEdit = true, Dock = DockStyle.Fill };
         var root = new DmsNodeItem { FOLDER_ID = "0", FOLDER_NAME = "一時保管", FOLDER_TYPE = FOLDER_TYPE.TEMP_FOLDER };
         var folder = new DmsNodeItem { FOLDER_ID = "F1", FOLDER_NAME = "作業中", FOLDER_TYPE = FOLDER_TYPE.TEMP_FOLDER, FOLDER_OWNER = "user1", DOC_KIND_KBN = "" };
-        var file = new DmsNodeItem { FOLDER_ID = "F2", FOLDER_NAME = "pump", FOLDER_TYPE = FOLDER_TYPE.TEMP_FILE, RECORD_ID = "R0001", FILE_ID = "F0001", DOC_KIND_KBN = ".txt" };
+        var file = new DmsNodeItem { FOLDER_ID = "F2", FOLDER_NAME = "pump", FOLDER_TYPE = FOLDER_TYPE.TEMP_FILE, RECORD_ID = "R0001", FILE_ID = "F0001", DOC_KIND_KBN = ".txt", ZOKUSEI_KOMOKU_NAME = "材質", ZOKUSEI_SELECT_VALUE = "SUS304" };
         root.Nodes.Add(folder);
         folder.Nodes.Add(file);
         tree.Nodes.Add(root);
@@ -79,8 +79,9 @@ public class FormTests
 
             file.setContextMenu();
             Assert.Equal(new[] { true, false, true, true, true, true }, file.ContextMenuStrip.Items.Cast<ToolStripItem>().Take(6).Select(i => i.Enabled));
-            var node = (DmsNode)file;
+            var node = file.getData();
             Assert.Equal("F0001", node.FILE_ID);
+            Assert.Equal("SUS304", node.ZOKUSEI_SELECT_VALUE);
             Assert.Equal(FOLDER_TYPE.TEMP_FILE, node.FOLDER_TYPE);
 
             Env.Login("user2", "user2pass");

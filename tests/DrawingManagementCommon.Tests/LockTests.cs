@@ -31,6 +31,9 @@ public class LockTests
             second.HaitaLock(HAITA.RECORD_ID, new[] { "R0001" });
             Assert.False(second.isHaitaEditable());
             Assert.StartsWith("設計 一郎さんが", LockText(second));
+            second.HaitaLock(HAITA.RECORD_ID, new[] { "R0003" });
+            Assert.False(second.isHaitaEditable(0));
+            Assert.StartsWith("設計 一郎さんが", LockText(second));
 
             // Each user is a host of its own: the first one closes its form.
             UserInfo.SetInstance(user1);
