@@ -209,7 +209,7 @@ namespace WebApiStandIn
                     {
                         var done = new JArray();
                         var errors = new JArray();
-                        foreach (string id in req["RecordIds"])
+                        foreach (string id in req["RecordIds"].Values<string>().Distinct())
                         {
                             JObject record = Records.FirstOrDefault(r => (string)r["RECORD_ID"] == id);
                             var mine = record == null ? new List<JObject>() : record["Files"].Cast<JObject>().Where(f => (string)f["CO_USER_ID"] == userId).ToList();

@@ -230,6 +230,8 @@ public class FileTests
             var here = new DmsRecordFile("F0006", "shaft", "Shaft", "R0005", 3, ".txt", "1");
             Assert.True(here.DowonloadEditFile(form));
             File.WriteAllText(Path.Combine(here.Hidden_EditFilePath, here.Hidden_FileName), "Shaft drawing, revised\n");
+            var notes = new DmsRecordFile("F0008", "shaft-notes", "Shaft", "R0005", 3, ".txt", "0");
+            Assert.True(notes.DowonloadEditFile(form));
             EditOnOtherTerminal("F0007");
 
             var bulk = new DmsCheckInUpload(form);
@@ -244,6 +246,9 @@ public class FileTests
             Assert.Equal("チェックインが正常に終了しました。", shown[1]);
             Assert.False(here.IsEditFileExists());
             Assert.Equal(1, bulk.ExcludedCount);
+            string pc = null;
+            Assert.True(notes.CheckDowmloadPC(form, ref pc));
+            Assert.Equal("", pc);
 
             // Nothing left here to check in: only the excluded file, reported with its reason.
             var again = new DmsCheckInUpload(form);
