@@ -32,7 +32,7 @@ namespace DrawingManagementCommon.Error
             {
                 Debug.WriteLine(e.ToString());
             }
-            doAsyncOnly(ex, pgId);
+            doAsyncOnly(ex, pgId, userId);
         }
 
         /// <summary>
@@ -62,13 +62,13 @@ namespace DrawingManagementCommon.Error
         /// O̓Xg[U<.NETGX勳Kg錾ŋLq
         /// </summary>
         /// <param name="ex">O</param>
-        public static void doAsyncOnly(Exception ex, string pgId)
+        public static void doAsyncOnly(Exception ex, string pgId, string userId = null)
         {
             try
             {
-                // Reads the user of the current UserInfo singleton, which may still be empty
-                // before login.
-                var userId = UserInfo.GetInstance().UserId;
+                // Without a given user id, reads the user of the current UserInfo singleton, which
+                // may still be empty before login.
+                userId = userId ?? UserInfo.GetInstance().UserId;
                 StecLogger.Fatal(pgId + "例外発生", ex);
 
                 using (var req = new DmsWebRequest())

@@ -42,9 +42,9 @@ namespace DrawingManagementCommon.Files
             // ファイルサイズ確認
             else if (info.Length > (DmsHttpClient.GetInstance().FileTransSize * 1024L * 1024L))
             {
-                // The size shown is rounded down to whole megabytes, so a file just over the limit
-                // can be reported as equal to it.
-                DMSMessageBox.ShowMessage("E0100", (info.Length / 1048576).ToString(), DmsHttpClient.GetInstance().FileTransSize.ToString());
+                // The size shown is rounded up to whole megabytes, so a file just over the limit
+                // is reported as over it.
+                DMSMessageBox.ShowMessage("E0100", ((info.Length + 1048575) / 1048576).ToString(), DmsHttpClient.GetInstance().FileTransSize.ToString());
                 return false;
             }
 

@@ -104,9 +104,10 @@ namespace DrawingManagementCommon.Files
 
         public DmsFileUploadItem(IDmsNode node)
         {
+            FILE_NAME = node.FOLDER_NAME;
             // The cached copy lives under the private data folder, then the user id, then the file
-            // id, with DOC_KIND_KBN appended directly to the folder name as the extension part.
-            LocalPath = SystemVariable.PrivateDataFileFolder + Path.DirectorySeparatorChar + Data.UserInfo.GetInstance().UserId + Path.DirectorySeparatorChar + node.FILE_ID + Path.DirectorySeparatorChar + node.FOLDER_NAME + node.DOC_KIND_KBN;
+            // id, with DOC_KIND_KBN appended directly to the secured folder name as the extension part.
+            LocalPath = SystemVariable.PrivateDataFileFolder + Path.DirectorySeparatorChar + Data.UserInfo.GetInstance().UserId + Path.DirectorySeparatorChar + node.FILE_ID + Path.DirectorySeparatorChar + FileNameSecure + node.DOC_KIND_KBN;
             // An empty LocalPath means no cached copy exists for this user.
             if (!File.Exists(LocalPath))
             {
@@ -115,7 +116,6 @@ namespace DrawingManagementCommon.Files
             FileName = node.FOLDER_NAME + node.DOC_KIND_KBN;
             RECORD_ID = node.RECORD_ID;
             FILE_ID = node.FILE_ID;
-            FILE_NAME = node.FOLDER_NAME;
             DOC_KIND_KBN = node.DOC_KIND_KBN;
             MAIN_FILE_FLG = "1";
             Drag_Drop_Flag = "0";

@@ -77,6 +77,7 @@ namespace DrawingManagementCommon.Utility
 
             // ハッシュ値を計算する
             byte[] hashValue = sha256.ComputeHash(bs);
+            sha256.Dispose();
 
             // byte型配列を16進数の文字列に変換
             for (int i = 0; i < hashValue.Length; i++)

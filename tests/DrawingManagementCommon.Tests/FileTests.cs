@@ -61,7 +61,7 @@ public class FileTests
         Assert.Equal(new[] { "ファイルが存在しません。(" + dir + "/none.dwg)" }, check(Path.Combine(dir, "none.dwg")));
         File.WriteAllText(Path.Combine(dir, "empty.dwg"), "");
         Assert.Single(check(Path.Combine(dir, "empty.dwg")));
-        File.WriteAllBytes(Path.Combine(dir, "big.dwg"), new byte[2 * 1024 * 1024 + 1]);
+        File.WriteAllBytes(Path.Combine(dir, "big.dwg"), new byte[1024 * 1024 + 1]);
         Assert.Equal(new[] { "ファイルサイズ(2MB)が上限(1MB)を超えています。" }, check(Path.Combine(dir, "big.dwg")));
         File.WriteAllText(Path.Combine(dir, "noext"), "x");
         Assert.Equal(new[] { "拡張子が取得できません。" }, check(Path.Combine(dir, "noext")));
@@ -121,6 +121,9 @@ public class FileTests
             string fallback = Folder("fallback");
             Offline(() => Assert.False(file.DownloadSaveAt(form, fallback)));
             Assert.True(File.Exists(Path.Combine(fallback, file.Hidden_FileName)));
+            string saveAsFallback = Path.Combine(fallback, "copy.txt");
+            Offline(() => Env.Answering(DialogResult.OK, () => file.DownloadSaveAs(form), saveAsFallback));
+            Assert.Equal("Pump housing notes\n", File.ReadAllText(saveAsFallback));
 
             File.SetAttributes(work, FileAttributes.Normal);
             Assert.True(file.DeleteWorkFiles());

@@ -38,6 +38,9 @@ public class FormTests
         Assert.Contains("\"ExceptionType\":\"System.InvalidOperationException\"", entry);
         Assert.Contains("\"UserId\":\"user1\"", entry);
         Assert.Contains("\"PgId\":\"G0002\"", entry);
+        Env.Answering(DialogResult.OK, () => DmsSendException.doAsync(new InvalidOperationException("disk on ice"), "user2", "G0003"));
+        for (int i = 0; i < 100 && !File.ReadAllText(log).Contains("disk on ice"); i++) Thread.Sleep(50);
+        Assert.Contains("\"UserId\":\"user2\"", File.ReadAllLines(log).Last());
 
         shown = Env.Answering(DialogResult.OK, () => DMSMessageBox.ShowMessage(new LogicException("E0001", "図番")));
         Assert.Equal(new[] { "図番を入力してください。" }, shown);
