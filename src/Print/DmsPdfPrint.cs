@@ -208,6 +208,7 @@ namespace DrawingManagementCommon.Print
                             Image imageInFile = Image.FromStream(tiffImage);
                             System.Drawing.Imaging.FrameDimension dimension = new System.Drawing.Imaging.FrameDimension(imageInFile.FrameDimensionsList[0]);
                             totalPageNum = imageInFile.GetFrameCount(dimension);
+                            imageInFile.Dispose();
                             pTiff.PrintPage += new PrintPageEventHandler(pTiff_PrintPage);
                             pTiff.PrinterSettings = printDialog.PrinterSettings;
                             Margins margins = new Margins(0, 0, 0, 0);
@@ -249,7 +250,7 @@ namespace DrawingManagementCommon.Print
             }
             else
             {
-                pageNum = Image.FromFile(target).GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
+                using (Image image = Image.FromFile(target)) pageNum = image.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page);
             }
 
             return pageNum;
@@ -469,6 +470,8 @@ namespace DrawingManagementCommon.Print
             imageInFile.SelectActiveFrame(dimension, this.curPageNum - 1);
             Bitmap bmp = new Bitmap(imageInFile);
             ev.Graphics.DrawImage(bmp, ev.MarginBounds);
+            bmp.Dispose();
+            imageInFile.Dispose();
 
             // More pages follow only while frames remain and ToPage is unset (0) or not yet
             // reached.

@@ -107,11 +107,11 @@ namespace DrawingManagementCommon.Print
         /// <param name="printSettings">印刷設定</param>
         public DmsPrintInfo(PrinterSettings printSettings)
         {
-            // Page range, copies and collate are taken as boxed numbers and bool. PrintRange is
-            // not consulted, so FromPage and ToPage are copied even when all pages are selected. A
+            // Page range, copies and collate are taken as boxed numbers and bool. FromPage and
+            // ToPage are copied only when some pages are chosen; otherwise they stay Type.Missing. A
             // null document or dialog in the delegating constructors throws before this body runs.
-            this.From = printSettings.FromPage;
-            this.To = printSettings.ToPage;
+            this.From = printSettings.PrintRange == PrintRange.SomePages ? (object)printSettings.FromPage : System.Type.Missing;
+            this.To = printSettings.PrintRange == PrintRange.SomePages ? (object)printSettings.ToPage : System.Type.Missing;
             this.Copies = printSettings.Copies;
             this.Preview = System.Type.Missing;
             this.ActivePrinter = printSettings.PrinterName;

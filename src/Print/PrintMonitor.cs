@@ -166,12 +166,12 @@ namespace DrawingManagementCommon.Print
         /// </summary>
         private void GetPrinterNoticeInfoData()
         {
-            // Exceptions here, including the job-error one below, are raised on the worker thread
-            // and never reach the caller of Start.
+            // Exceptions here, including the job-error one below, are raised on the worker thread,
+            // where they are logged; they never reach the caller of Start.
             try
             {
                 // ローカルプリントサーバの取得
-                LocalPrintServer printServer = new LocalPrintServer();
+                using (LocalPrintServer printServer = new LocalPrintServer())
                 using (PrintQueue pd = printServer.GetPrintQueue(this.mstrTargetPrintername))
                 {
                     // スプーリング（印刷開始）を検知した場合true
@@ -193,11 +193,11 @@ namespace DrawingManagementCommon.Print
                         stopwatch.Start();
                     }
 
-                    // IsTarget and target live across polls; if every job in a poll is skipped by
-                    // the null or user checks, both keep the previous poll's values.
+                    // IsTarget is found again on each poll; target keeps the last matched job.
                     while (!exit)
                     {
                         pd.Refresh();
+                        IsTarget = false;
 
                         // ジョブ情報取得
                         foreach (PrintSystemJobInfo job in pd.GetPrintJobInfoCollection())
@@ -295,6 +295,11 @@ namespace DrawingManagementCommon.Print
                                 }
                             }
                         }
+                        else if (Spooling)
+                        {
+                            // 印刷開始検知後に印刷ジョブがキューから消えた場合も終了する。
+                            exit = true;
+                        }
 
                         // Polls about every 10 ms plus the queue refresh time.
                         Thread.Sleep(10);
@@ -311,9 +316,9 @@ namespace DrawingManagementCommon.Print
                 // 印刷指示検知イベント発行
                 this.PrintDetected();
             }
-            catch
+            catch (Exception ex)
             {
-                throw;
+                Stec.Common.Log.StecLogger.Fatal("印刷監視", ex);
             }
         }
 

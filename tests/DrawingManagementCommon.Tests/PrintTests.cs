@@ -109,6 +109,12 @@ public class PrintTests
             string log = File.ReadAllText(Path.Combine(Env.Home, "serverlog", "PrintoutLog.log"));
             Assert.Contains("\"FILE_NAME\":\"drawing.pdf\",\"RECORD_ID\":\"R0001\",\"KAITEI_NO\":0,\"MEMO\":\"PDF\"", log);
             Assert.Contains("\"FILE_NAME\":\"scan.tif\",\"RECORD_ID\":\"R0002\",\"KAITEI_NO\":2", log);
+
+            // The page range goes to the print arguments only when some pages are chosen.
+            var range = new PrinterSettings { PrinterName = "PDF", FromPage = 2, ToPage = 3 };
+            Assert.Equal(Type.Missing, new DmsPrintInfo(range).From);
+            range.PrintRange = PrintRange.SomePages;
+            Assert.Equal(new object[] { 2, 3 }, new[] { new DmsPrintInfo(range).From, new DmsPrintInfo(range).To });
         }
     }
 
