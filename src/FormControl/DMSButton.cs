@@ -272,13 +272,15 @@ namespace DrawingManagementCommon.FormControl
             this.ResetPreventMultipleClick();
             this.ResetUseVisualStyleBackColor();
             this.ResetFont();
-            // Each button subscribes to a static event and never unsubscribes, so Application.Idle
-            // keeps a reference to every button created. The flag clears once the message queue is
-            // empty, so a second click that is already queued while the handler runs is dropped.
-            Application.Idle += (sender, e) =>
+            // Each button subscribes to the static Application.Idle and unsubscribes when it is
+            // disposed. The flag clears once the message queue is empty, so a second click that is
+            // already queued while the handler runs is dropped.
+            EventHandler idle = (sender, e) =>
             {
                 this.isClickOutbreaking = false;
             };
+            Application.Idle += idle;
+            this.Disposed += (sender, e) => Application.Idle -= idle;
             //サイズ設定
             this.Width = Default.Width;
             // Width and Height are set again after DefaultSize; designer code that runs after the

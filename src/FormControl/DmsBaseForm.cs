@@ -287,8 +287,7 @@ namespace DrawingManagementCommon.FormControl
         public void GenericEventAdd()
         {
             // These are static events. Each call adds one more handler, so calling this twice
-            // processes each notification twice. The subscription also keeps this form referenced
-            // after it closes.
+            // processes each notification twice. FormClosed removes the handlers again.
             DMSMessageBox.Generic += new DMSMessageBox.GenericEventHandler(this.DmsBaseForm_Generic);
             DmsWebRequest.Generic += new DmsWebRequest.GenericEventHandler(this.DmsBaseForm_Generic);
         }
@@ -533,11 +532,9 @@ namespace DrawingManagementCommon.FormControl
 
                 haitaList.RemoveAt(idx);
 
-                // Removing the current entry moves the current index back by one. For example,
-                // with three entries, current index 2, removing index 2 leaves index 1. Removing
-                // an entry before the current one does not move it, so afterwards it can point one
-                // position further along than before.
-                if (idx == haitaIdx) haitaIdx--;
+                // Removing the current entry or one before it moves the current index back by one,
+                // so it keeps pointing at the same entry, or at the one before a removed current.
+                if (idx <= haitaIdx) haitaIdx--;
             }
         }
 
@@ -581,8 +578,8 @@ namespace DrawingManagementCommon.FormControl
             string key1 = "NULL";
             string key2 = "NULL";
 
-            if (keys.Length > 0) key1 = keys[0];
-            if (keys.Length > 1) key2 = keys[1];
+            if (keys?.Length > 0) key1 = keys[0];
+            if (keys?.Length > 1) key2 = keys[1];
 
             //Keyを分かりやすく（ここまで）
 
@@ -933,6 +930,8 @@ namespace DrawingManagementCommon.FormControl
         private void DmsBaseForm_FormClosed(object sender, FormClosedEventArgs e) {
             try
             {
+                DMSMessageBox.Generic -= new DMSMessageBox.GenericEventHandler(this.DmsBaseForm_Generic);
+                DmsWebRequest.Generic -= new DmsWebRequest.GenericEventHandler(this.DmsBaseForm_Generic);
                 // All locks still held are released on close. Locks that a screen never released
                 // itself are freed here.
                 if (haitaList.Count > 0)

@@ -153,8 +153,8 @@ namespace DrawingManagementCommon.FormControl
             else if ((Location.Y + this.Height) > (w_screen.WorkingArea.Y + w_screen.WorkingArea.Height))
             {
                // When the form would overflow the bottom, it is placed above the date control
-               // instead of being clamped.
-               w_y = this.PointToScreen(DateTimePicker.Location).Y - DateTimePicker.Height - this.Height;
+               // instead of being clamped: Location.Y is the control's bottom on screen.
+               w_y = Location.Y - DateTimePicker.Height - this.Height;
             }
             
             // 位置を設定する

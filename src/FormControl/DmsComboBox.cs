@@ -277,17 +277,17 @@ namespace DrawingManagementCommon.FormControl
 
 			Graphics g = this.CreateGraphics();
 			int maxStrLengthWidth = 0;
-			// Sizes the drop-down to the widest entry plus 25 pixels; a text column that is not a
-			// string fails the cast.
+			// Sizes the drop-down to the widest entry plus 25 pixels; a null text measures as empty.
 			foreach (DataRowView dr in this.Items)
 			{
-				maxStrLengthWidth = (int)Math.Max(maxStrLengthWidth, g.MeasureString((string)dr[this.DisplayMember], this.Font).Width);
+				maxStrLengthWidth = (int)Math.Max(maxStrLengthWidth, g.MeasureString(dr[this.DisplayMember].ToString(), this.Font).Width);
 			}
 
 			int xtraWidth = 25;
 
 			this.DropDownWidth = maxStrLengthWidth + xtraWidth;
 
+			g.Dispose();
 			g = null;
 		}
 

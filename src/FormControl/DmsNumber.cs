@@ -205,13 +205,13 @@ namespace DrawingManagementCommon.FormControl
             {
                 //数値以外の文字は受付ない
                 var currentCursorPosition = this.SelectionStart;
+                int rejectedLength = (this.Text ?? "").Length;
                 // Assigning Text raises OnTextChanged again; the restored value passes the check,
                 // so the recursion stops after one level.
                 this.Text = this.currenText;
-                // The text was already restored by this point, so the length difference is zero
-                // and the caret goes back to its old position. For example, with the caret at 3 it
-                // stays at 3, clamped to 0 at the low end.
-                var pp = currentCursorPosition - ((this.currenText ?? "").Length - (this.Text ?? "").Length);
+                // The caret moves back by the length of the rejected input, to where it was before
+                // it, clamped to 0 at the low end.
+                var pp = currentCursorPosition - (rejectedLength - (this.Text ?? "").Length);
                 this.SelectionStart = (pp < 0) ? 0 : pp;
                 // Returning here means a rejected change never reaches TextChanged subscribers.
                 return;

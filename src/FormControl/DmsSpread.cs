@@ -543,11 +543,10 @@ namespace DrawingManagementCommon.FormControl
             int MaxCol = this.ActiveSheet.Columns.Cast<FarPoint.Win.Spread.Column>().Where(col => col.Visible).Select(col => col.Index).Max();
             bool b = false;
             Control ctrl = null;
-            // The edge cells are the top-left cell and the last row's last visible column; this
-            // ignores the move direction, so moving backward from the last cell also leaves the
-            // spread.
-            if ((nowRow == 0 && nowCol == 0)
-                || (nowRow == this.ActiveSheet.RowCount - 1 && nowCol == MaxCol))
+            // The edge cells are the top-left cell going backward and the last row's last visible
+            // column going forward.
+            if ((nowRow == 0 && nowCol == 0 && !e.AdvanceNext)
+                || (nowRow == this.ActiveSheet.RowCount - 1 && nowCol == MaxCol && e.AdvanceNext))
             {
                 if (LastCell2NextControl == true)
                 {

@@ -258,23 +258,27 @@ namespace DrawingManagementCommon.FormControl
             {
                 // 「HolanD」→入力途中(Oまで入力)→「HOLANd」→「HOLAND」(HOLANに入力→末尾までDだけが残る)となるので、小文字入力途中でも大文字に変換する実装。
                 var currentCursorPosition = this.SelectionStart;
+                int length = this.Text.Length;
 
                 // Every change rewrites Text, so OnTextChanged is entered again; the second pass
                 // finds the text already upper case, so assigning the same value stops the
                 // recursion.
                 this.Text = this.Text.ToUpper();
 
-                // The caret is put back where it was. Converting case does not change the length
-                // for ordinary input, so the position stays valid.
+                // The caret is put back where it was, less what the nested pass removed (full-width
+                // characters).
+                currentCursorPosition -= length - this.Text.Length;
                 this.SelectionStart = (currentCursorPosition < 0) ? 0 : currentCursorPosition;
             }
             else if (this.UpperLowerType == UpperLowerType.Lower)
             {
                 // 小文字化
                 var currentCursorPosition = this.SelectionStart;
+                int length = this.Text.Length;
 
                 this.Text = this.Text.ToLower();
 
+                currentCursorPosition -= length - this.Text.Length;
                 this.SelectionStart = (currentCursorPosition < 0) ? 0 : currentCursorPosition;
             }
 
@@ -362,7 +366,7 @@ namespace DrawingManagementCommon.FormControl
                 {
                     using (var g = this.CreateGraphics())
                     {
-                        g.FillRectangle(new SolidBrush(this.BackColor), this.ClientRectangle);
+                        using (var back = new SolidBrush(this.BackColor)) g.FillRectangle(back, this.ClientRectangle);
                         // Each channel is the average of the fore and back colours, using halves
                         // to avoid overflow past 255. For example, black text on white gives
                         // 0+127=127 for each channel, which is grey.
@@ -372,7 +376,7 @@ namespace DrawingManagementCommon.FormControl
                             (this.ForeColor.G >> 1) + (this.BackColor.G >> 1),
                             (this.ForeColor.B >> 1) + (this.BackColor.B >> 1));
 
-                        g.DrawString(this._placeholder, this.Font, new SolidBrush(placeHolderColor), 1.0f, 1.0f);
+                        using (var brush = new SolidBrush(placeHolderColor)) g.DrawString(this._placeholder, this.Font, brush, 1.0f, 1.0f);
                     }
                 }
             }

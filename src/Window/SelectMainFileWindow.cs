@@ -509,7 +509,7 @@ namespace DrawingManagementCommon.Window
             // 
             // Btn_OK
             // 
-            this.Btn_OK.LabelTypeId = DrawingManagementCommon.Lang.LabelId.originSizeOnly;
+            this.Btn_OK.LabelTypeId = DrawingManagementCommon.Lang.LabelId.ok;
             this.Btn_OK.Location = new System.Drawing.Point(3, 3);
             this.Btn_OK.Name = "Btn_OK";
             this.Btn_OK.Size = new System.Drawing.Size(80, 28);

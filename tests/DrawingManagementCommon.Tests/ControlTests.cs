@@ -27,6 +27,7 @@ public class ControlTests
     class Combo : DmsComboBox
     {
         public bool Key(Keys k) { var e = new KeyEventArgs(k); OnKeyDown(e); return e.Handled; }
+        public void Type(char c) { OnKeyPress(new KeyPressEventArgs(c)); }
     }
 
     static Form Host(params Control[] controls)
@@ -98,7 +99,7 @@ public class ControlTests
     public void Job21_DateInputWithTheCalendar()
     {
         var date = new DmsDate();
-        using (var form = Host(date))
+        using (var form = Host(new Label(), date))
         {
             date.Value = new DateTime(2026, 12, 13);
             Assert.Equal("2026/12/13", date.Text);
@@ -118,9 +119,12 @@ public class ControlTests
             Assert.Equal(DateTime.Now.Date, date.Value);
             date.Value = new DateTime(2025, 5, 5);
 
+            // Near the bottom of the screen the calendar opens above the box.
+            form.Location = new Point(0, Screen.FromControl(form).WorkingArea.Bottom - 100);
             date.Controls.OfType<DmsSideButton>().Single().PerformClick();
             for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
             var calendar = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "DmsCalendar");
+            Assert.InRange(date.PointToScreen(Point.Empty).Y - calendar.Bottom, 0, date.Height);
             var month = calendar.Controls.OfType<MonthCalendar>().Single();
             Assert.Equal(new DateTime(2025, 5, 5), month.SelectionStart);
             var picked = new DateTime(2025, 6, 10);
@@ -157,8 +161,11 @@ public class ControlTests
             combo.ResetDataSource();
             Assert.Equal(4, combo.Items.Count);
 
-            int downs = 0;
+            int downs = 0, presses = 0;
             combo.KeyDown += (s, e) => downs++;
+            combo.KeyPress += (s, e) => presses++;
+            combo.Type('a');
+            Assert.Equal(1, presses);
             combo.SelectedIndex = 1;
             Assert.False(combo.Key(Keys.Down));
             Assert.Equal(2, combo.SelectedIndex);
@@ -167,6 +174,12 @@ public class ControlTests
             Assert.True(combo.Key(Keys.Down));
 
             var res = JObject.Parse("{\"Kubun\":[{\"KOMOKU_NAME\":\"図面\",\"KOMOKU_ID\":\"01\"}]}");
+            var unnamed = new DataTable();
+            unnamed.Columns.Add("NAME");
+            unnamed.Columns.Add("ID");
+            unnamed.Rows.Add(null, "X");
+            json.setDataTable(unnamed, "NAME", "ID");
+            Assert.Equal("X", json.SelectedValue);
             json.setKubunList("Kubun", res);
             Assert.Equal("01", json.SelectedValue);
             json.setKubunList("Missing", res);
@@ -176,9 +189,18 @@ public class ControlTests
         }
     }
 
+    /// <summary>Handlers on Application.Idle, which Mono keeps in its X11 driver.</summary>
+    static int IdleHandlers()
+    {
+        var driver = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetField("driver", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        var idle = (Delegate)driver.GetType().GetField("Idle", BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance).GetValue(driver);
+        return idle == null ? 0 : idle.GetInvocationList().Length;
+    }
+
     [Fact]
     public void Job23_ButtonTakesOneClickAtATime()
     {
+        int idle = IdleHandlers();
         var button = new DmsButton();
         int clicks = 0;
         button.Click += (s, e) => clicks++;
@@ -194,6 +216,7 @@ public class ControlTests
             button.PerformClick();
             Assert.Equal(3, clicks);
         }
+        Assert.Equal(idle, IdleHandlers());
     }
 
     [Fact]

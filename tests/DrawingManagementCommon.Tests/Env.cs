@@ -61,13 +61,6 @@ public static class Env
         return user;
     }
 
-    /// <summary>Undoes DmsBaseForm.GenericEventAdd, whose static subscriptions outlive the form.</summary>
-    public static void Unsubscribe(DmsBaseForm form)
-    {
-        DMSMessageBox.Generic -= form.DmsBaseForm_Generic;
-        DmsWebRequest.Generic -= form.DmsBaseForm_Generic;
-    }
-
     /// <summary>Runs the action, answering each message box it opens with the answer, a file dialog
     /// by typing saveAs and pressing Save, and any other modal form through other; returns the
     /// texts of the messages shown.</summary>

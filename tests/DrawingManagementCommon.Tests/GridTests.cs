@@ -105,7 +105,8 @@ public class GridTests
             grid.Wheel();
             Assert.Equal(1, wheels);
 
-            // Tab in the grid moves to the next cell; at the last cell it leaves the grid.
+            // Tab in the grid moves to the next cell; only forward at the last cell, or backward
+            // at the first, it leaves the grid.
             grid.AutoAddRow = false;
             sheet.ActiveRowIndex = sheet.RowCount - 1;
             sheet.ActiveColumnIndex = 1;
@@ -115,6 +116,12 @@ public class GridTests
             grid.Key(Keys.Tab);
             Assert.Equal(2, sheet.ActiveColumnIndex);
             Assert.True(next.Focused);
+            grid.Key(Keys.Shift | Keys.Tab);
+            Assert.Equal(1, sheet.ActiveColumnIndex);
+            sheet.ActiveRowIndex = 0;
+            sheet.ActiveColumnIndex = 0;
+            grid.Key(Keys.Tab);
+            Assert.Equal(1, sheet.ActiveColumnIndex);
         }
     }
 

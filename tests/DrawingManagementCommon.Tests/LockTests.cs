@@ -45,7 +45,7 @@ public class LockTests
     }
 
     [Fact]
-    public void RetakingALockKeepsOneEntryPerKey()
+    public void LockListKeepsOneEntryPerKeyAndItsCurrentEntry()
     {
         Env.Login("user1", "user1pass");
         using (var form = new DmsBaseForm { GamenId = FormId.SearchJoken })
@@ -57,6 +57,15 @@ public class LockTests
             Assert.False(form.isHaitaEditable(1));
             form.HaitaRelese(HAITA.SEARCH_JOKEN, new[] { "S0001" });
             Assert.False(form.isHaitaEditable(0));
+
+            // Releasing an entry before the current one, or one without keys, keeps the current entry.
+            form.HaitaLock(HAITA.SEARCH_JOKEN, new[] { "S0002" });
+            form.HaitaLock(HAITA.SEARCH_JOKEN, new[] { "S0003" });
+            form.HaitaRelese(HAITA.SEARCH_JOKEN, new[] { "S0002" });
+            Assert.True(form.isHaitaEditable());
+            form.HaitaLock(HAITA.SEARCH_JOKEN, null);
+            form.HaitaRelese(HAITA.SEARCH_JOKEN, null);
+            Assert.True(form.isHaitaEditable());
         }
     }
 }

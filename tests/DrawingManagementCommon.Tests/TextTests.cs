@@ -69,7 +69,9 @@ public class TextTests
             Assert.Equal("ファイルが登録されていません。", form.StatusMessage);
             form.StatusMessageFromMessageId(" ");
             Assert.Equal("ファイルが登録されていません。", form.StatusMessage);
-            Env.Unsubscribe(form);
+            form.Close();
+            Env.Answering(DialogResult.OK, () => DMSMessageBox.ShowMessage("I0001", "保存"));
+            Assert.Equal("ファイルが登録されていません。", form.StatusMessage);
         }
     }
 
