@@ -1,7 +1,7 @@
 namespace DrawingManagementCommon.Common
 {
     /// <summary>Window class styles as defined by winuser.</summary>
-    public class WidowClassStyle
+    public class WindowClassStyle
     {
         /// <summary>Windows XP+: Enables the drop shadow effect on a window. The effect is turned on and off through
         /// SPI_SETDROPSHADOW. Typically, this is enabled for small, short-lived windows such as menus to emphasize 

@@ -810,10 +810,8 @@ namespace DrawingManagementCommon.FormControl
                         break;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-
-                string a = ex.Message;
             }
 
         }

@@ -61,7 +61,7 @@ namespace DrawingManagementCommon.FormControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void TmsCalendar_Shown(object sender, EventArgs e)
+        private void DmsCalendar_Shown(object sender, EventArgs e)
         {
             // カレンダーの日を設定
             calMonth.MaxDate = DateTimePicker.MaxDate;
@@ -88,7 +88,7 @@ namespace DrawingManagementCommon.FormControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void TmsCalendar_Deactivate(object sender, EventArgs e)
+        private void DmsCalendar_Deactivate(object sender, EventArgs e)
         {
             // Losing focus returns focus to the owning date control and closes the pop-up, so it
             // behaves like a drop-down.
@@ -100,7 +100,7 @@ namespace DrawingManagementCommon.FormControl
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void colMonth_DateSelected(object sender ,DateRangeEventArgs e)
+        private void calMonth_DateSelected(object sender ,DateRangeEventArgs e)
         {
             // 初期化中は処理しない
             if (isInitialize == false)
@@ -174,7 +174,7 @@ namespace DrawingManagementCommon.FormControl
             this.calMonth.Location = new System.Drawing.Point(-1, -1);
             this.calMonth.Name = "calMonth";
             this.calMonth.TabIndex = 0;
-            this.calMonth.DateSelected += new DateRangeEventHandler(this.colMonth_DateSelected);
+            this.calMonth.DateSelected += new DateRangeEventHandler(this.calMonth_DateSelected);
             // 
             // DmsCalendar
             // 
@@ -185,8 +185,8 @@ namespace DrawingManagementCommon.FormControl
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = "DmsCalendar";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-            this.Deactivate += new System.EventHandler(this.TmsCalendar_Deactivate);
-            this.Shown += new System.EventHandler(this.TmsCalendar_Shown);
+            this.Deactivate += new System.EventHandler(this.DmsCalendar_Deactivate);
+            this.Shown += new System.EventHandler(this.DmsCalendar_Shown);
             this.ResumeLayout(false);
 
         }
@@ -197,7 +197,7 @@ namespace DrawingManagementCommon.FormControl
             {
                 CreateParams param = base.CreateParams;
                 // Adds a drop shadow to the borderless pop-up window.
-                param.ClassStyle |= Common.WidowClassStyle.DropShadow;
+                param.ClassStyle |= Common.WindowClassStyle.DropShadow;
                 return param;
 
             }

@@ -288,7 +288,6 @@ namespace DrawingManagementCommon.FormControl
 			this.DropDownWidth = maxStrLengthWidth + xtraWidth;
 
 			g.Dispose();
-			g = null;
 		}
 
 		public void FilterDataSource(string conditionColName, string value)
@@ -299,11 +298,9 @@ namespace DrawingManagementCommon.FormControl
 				{
 					DataTable dt = this.sourcetable.Clone();
 
-					DataTable source = sourcetable;
-
 					// Single quotes are doubled so the value stays a string literal in the Select
 					// expression.
-					DataRow[] rows = source.Select(conditionColName + "='" + (value ?? string.Empty).Replace("'", "''") + "'");
+					DataRow[] rows = sourcetable.Select(conditionColName + "='" + (value ?? string.Empty).Replace("'", "''") + "'");
 
 					if (this.FirstBlank == true)
 					{

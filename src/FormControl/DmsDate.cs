@@ -421,7 +421,7 @@ namespace DrawingManagementCommon.FormControl
 			sideButton.FlatStyle = FlatStyle.Flat;
 			sideButton.FlatAppearance.BorderColor = Color.White;
 			sideButton.Anchor = AnchorStyles.Top | AnchorStyles.Right | AnchorStyles.Bottom;
-			sideButton.Image = (Image)Resources.MonthCalendar_16x;
+			sideButton.Image = Resources.MonthCalendar_16x;
 			// This places a 21-pixel button 24 pixels from the right edge; the anchor keeps it
 			// there when the box is resized.
 			sideButton.Location = new Point(base.Width - 24, -1);
@@ -445,11 +445,10 @@ namespace DrawingManagementCommon.FormControl
                 if (selectDate != null)
                 {
                     DateTime sdt = (DateTime)selectDate;
-                    // The names are swapped: minDate holds the upper limit and maxDate the lower,
-                    // so the test keeps dates inside the calendar's range.
-                    DateTime minDate = System.Windows.Forms.Application.CurrentCulture.Calendar.MaxSupportedDateTime.AddYears(-1).Date;
-                    DateTime maxDate = System.Windows.Forms.Application.CurrentCulture.Calendar.MinSupportedDateTime.Date;
-                    isValidYear = DateTime.Compare(sdt, maxDate) >= 0 && DateTime.Compare(sdt, minDate) < 0;
+                    // The test keeps dates inside the calendar's range.
+                    DateTime maxDate = System.Windows.Forms.Application.CurrentCulture.Calendar.MaxSupportedDateTime.AddYears(-1).Date;
+                    DateTime minDate = System.Windows.Forms.Application.CurrentCulture.Calendar.MinSupportedDateTime.Date;
+                    isValidYear = DateTime.Compare(sdt, minDate) >= 0 && DateTime.Compare(sdt, maxDate) < 0;
                 }
                 if (!isValidYear)
                 {

@@ -25,7 +25,7 @@ namespace DrawingManagementCommon.FormControl
         /// Holds the last accepted text; OnTextChanged restores it when new text does not parse.
         /// Null until the first accepted change.
         /// </summary>
-        private String currenText = null;
+        private String currentText = null;
 
         /// <summary>
         /// コンストラクタ
@@ -161,7 +161,7 @@ namespace DrawingManagementCommon.FormControl
             this.ResetTextAlign();
             // Disabling the IME keeps full-width composition out of a numeric field.
             base.ImeMode = ImeMode.Disable;
-            this.currenText = null;
+            this.currentText = null;
 
             Init();
         }
@@ -199,7 +199,7 @@ namespace DrawingManagementCommon.FormControl
                 !(!string.IsNullOrEmpty(this.Text) && !decimal.TryParse(this.Text, out _))
                 || this.Text == "-")
             {
-                this.currenText = this.Text;
+                this.currentText = this.Text;
             }
             else
             {
@@ -208,11 +208,11 @@ namespace DrawingManagementCommon.FormControl
                 int rejectedLength = (this.Text ?? "").Length;
                 // Assigning Text raises OnTextChanged again; the restored value passes the check,
                 // so the recursion stops after one level.
-                this.Text = this.currenText;
+                this.Text = this.currentText;
                 // The caret moves back by the length of the rejected input, to where it was before
                 // it, clamped to 0 at the low end.
-                var pp = currentCursorPosition - (rejectedLength - (this.Text ?? "").Length);
-                this.SelectionStart = (pp < 0) ? 0 : pp;
+                var newPosition = currentCursorPosition - (rejectedLength - (this.Text ?? "").Length);
+                this.SelectionStart = (newPosition < 0) ? 0 : newPosition;
                 // Returning here means a rejected change never reaches TextChanged subscribers.
                 return;
             }

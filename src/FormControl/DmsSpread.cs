@@ -100,9 +100,6 @@ namespace DrawingManagementCommon.FormControl
             this.UseClipboardCopy = false;
 
             FarPoint.Win.Spread.InputMap imapMain;
-            imapMain = new FarPoint.Win.Spread.InputMap();
-            // The freshly created map is discarded; only the map returned by GetInputMap is
-            // changed.
             imapMain = this.GetInputMap(InputMapMode.WhenFocused);
             // Escape is mapped to no action both when the spread has focus and when a child editor
             // has focus, so Escape never cancels a cell edit.
@@ -541,7 +538,7 @@ namespace DrawingManagementCommon.FormControl
             int nowCol = this.ActiveSheet.ActiveColumnIndex;
             // Finds the rightmost visible column by index; Max throws when no column is visible.
             int MaxCol = this.ActiveSheet.Columns.Cast<FarPoint.Win.Spread.Column>().Where(col => col.Visible).Select(col => col.Index).Max();
-            bool b = false;
+            bool isMovedOut = false;
             Control ctrl = null;
             // The edge cells are the top-left cell going backward and the last row's last visible
             // column going forward.
@@ -569,13 +566,13 @@ namespace DrawingManagementCommon.FormControl
                         // Moves forward or backward according to AdvanceNext, wrapping and
                         // searching nested containers, among tab-stop controls only.
                         ctrl.SelectNextControl(this, e.AdvanceNext, true, true, true);
-                        b = true;
+                        isMovedOut = true;
                     }
                 }
 
             }
             //Nextカラム遷移出来たら終わり
-            if (!b)
+            if (!isMovedOut)
             {
                 // Only when focus did not leave the spread does the normal in-grid move run.
                 base.OnAdvance(e);
@@ -586,7 +583,7 @@ namespace DrawingManagementCommon.FormControl
         #region イベントメソッド
 
         #region スプレッド ESC前提ボタン
-        private void spreadEditingControl_MouseWheel(object sendeer, MouseEventArgs e)
+        private void spreadEditingControl_MouseWheel(object sender, MouseEventArgs e)
         {
             try
             {

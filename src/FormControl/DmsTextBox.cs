@@ -293,8 +293,8 @@ namespace DrawingManagementCommon.FormControl
                 {
                     // Moves the caret back by the number of characters removed. For example, with
                     // the caret at 5 and two characters dropped, it lands at 3, clamped to 0.
-                    var pp = p - (text.Length - this.Text.Length);
-                    this.SelectionStart = (pp < 0) ? 0 : pp;
+                    var newPosition = p - (text.Length - this.Text.Length);
+                    this.SelectionStart = (newPosition < 0) ? 0 : newPosition;
                 }
             }
 
@@ -351,9 +351,9 @@ namespace DrawingManagementCommon.FormControl
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             base.WndProc(ref m);
-            // 0xF is WM_PAINT; the placeholder is drawn after the native paint so that it sits on
-            // top of the empty box.
-            if (m.Msg == 0xF)
+            // The placeholder is drawn after the native paint so that it sits on top of the empty
+            // box.
+            if (m.Msg == Common.WindowsMessageId.Paint)
             {
                 // The placeholder is shown only on an editable, unfocused, empty box with a
                 // non-empty placeholder; otherwise the native paint stands as it is.

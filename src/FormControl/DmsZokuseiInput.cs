@@ -80,7 +80,6 @@ namespace DrawingManagementCommon.FormControl
                 if (_zokuseiType.Equals(DmsZokuseiType.Date))
                 {
                     DmsDate dms_date = (DmsDate)ctl;
-                    DateTimeFormatInfo dtInfo = CultureInfo.CreateSpecificCulture("ja-JP").DateTimeFormat;
                     string customFormat = dms_date.CustomFormat;
                     string formatedString = dms_date.Text; //入力された値
 
@@ -204,14 +203,14 @@ namespace DrawingManagementCommon.FormControl
                             decimal valueDecimal;
                             decimal.TryParse(value, out valueDecimal);
 
-                            NumberFormatInfo dtInfo = new CultureInfo("en-US", false).NumberFormat;
-                            dtInfo.NumberDecimalDigits = MaxDecimalDigit;
+                            NumberFormatInfo numberFormat = new CultureInfo("en-US", false).NumberFormat;
+                            numberFormat.NumberDecimalDigits = MaxDecimalDigit;
                             // 書式「0」｢書式なし｣
                             if (string.IsNullOrWhiteSpace(_format))
                             {
-                                dtInfo.NumberGroupSeparator = "";
+                                numberFormat.NumberGroupSeparator = "";
                             }
-                            t.Text = valueDecimal.ToString("N", dtInfo);
+                            t.Text = valueDecimal.ToString("N", numberFormat);
 
                         }
                         else
@@ -621,7 +620,7 @@ namespace DrawingManagementCommon.FormControl
                     else
                     {
                         var tmp = new DmsTextBox();
-                        tmp.MaxLength = 1024;
+                        tmp.MaxLength = Constants.ONE_KILO_BYTE;
                         tmp.ImeMode = ImeMode;
                         ctl = tmp;
                     }
@@ -629,7 +628,7 @@ namespace DrawingManagementCommon.FormControl
                 /*コンボ属性*/
                 case DmsZokuseiType.ComboBox:
                     var cb = new DmsComboBox();
-                    cb.MaxLength = 1024;
+                    cb.MaxLength = Constants.ONE_KILO_BYTE;
                     cb.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
                     cb.setDataTable(_selectList, TBM_ZOKUSEI_SELECT.ZOKUSEI_SELECT_VALUE.ToString(), TBM_ZOKUSEI_SELECT.ZOKUSEI_SELECT_ID.ToString());
                     ctl = cb;
@@ -645,7 +644,7 @@ namespace DrawingManagementCommon.FormControl
                     else
                     {
                         var cb_saiban = new DmsComboBox();
-                        cb_saiban.MaxLength = 1024;
+                        cb_saiban.MaxLength = Constants.ONE_KILO_BYTE;
                         cb_saiban.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
                         cb_saiban.setDataTable(_selectList, TBM_SAIBAN.SAIBAN_RULE_NAME.ToString(),
                                                      TBM_SAIBAN.SAIBAN_RULE_ID.ToString());  //2016/09/08 追加
@@ -794,7 +793,6 @@ namespace DrawingManagementCommon.FormControl
                     String[] checkValue = value.Split('.');
                     if (checkValue.Length > 1)
                     {
-                        String y = checkValue[1];
                         //最大小数部桁数チェック
                         if (MaxDecimalDigit < checkValue[1].Length)
                         {
@@ -863,11 +861,11 @@ namespace DrawingManagementCommon.FormControl
                         throw new LogicException("E0001", controlName);
                     }
                     //桁数チェック
-                    if (StringUtility.GetByteCount(value) > 1024)  //2016/09/08 修正
+                    if (StringUtility.GetByteCount(value) > Constants.ONE_KILO_BYTE)  //2016/09/08 修正
                     {
                         ((DmsTextBox)ctl).SetErrorColor();
                         ((DmsTextBox)ctl).Focus();
-                        throw new LogicException("E0004", controlName, 1024.ToString(), StringUtility.GetByteCount(value).ToString());
+                        throw new LogicException("E0004", controlName, Constants.ONE_KILO_BYTE.ToString(), StringUtility.GetByteCount(value).ToString());
                     }
                 }
             }
@@ -911,11 +909,11 @@ namespace DrawingManagementCommon.FormControl
                     }
 
                     //桁数チェック
-                    if (StringUtility.GetByteCount(value) > 1024)
+                    if (StringUtility.GetByteCount(value) > Constants.ONE_KILO_BYTE)
                     {
                         ((DmsComboBox)ctl).SetErrorColor();
                         ((DmsComboBox)ctl).Focus();
-                        throw new LogicException("E0004", controlName, 1024.ToString(), StringUtility.GetByteCount(value).ToString());
+                        throw new LogicException("E0004", controlName, Constants.ONE_KILO_BYTE.ToString(), StringUtility.GetByteCount(value).ToString());
                     }
                 }
             }
@@ -970,7 +968,7 @@ namespace DrawingManagementCommon.FormControl
                 else
                 {
                     //数字以外
-                    if (!NumberUtility.IsIntParse((object)value))
+                    if (!NumberUtility.IsIntParse(value))
                     {
                         ((DmsNumber)ctl).SetErrorColor();
                         ((DmsNumber)ctl).Focus();

@@ -44,7 +44,7 @@ namespace DrawingManagementCommon.FormControl
         /// <summary>
         /// サイズのデフォルト値を取得します。
         /// </summary>
-        protected override Size DefaultSize => new Size(80, 28);
+        protected override Size DefaultSize => new Size(Default.Width, Default.Height);
 
         /// <summary>
         /// マウスでクリックされた際、クリックイベントを多重発生させないように制御します。解除されるまで一度しかクリックイベントが発生しません。
