@@ -77,7 +77,7 @@ namespace DrawingManagementCommon.Error
                     req.PgId = pgId;
                     // The send task is neither awaited nor observed, so the request is disposed
                     // when the using block ends and send failures never reach the caller.
-                    var temp = req.SendExceptionAsync(ex);
+                    _ = req.SendExceptionAsync(ex);
                 }
             }
             catch (Exception)

@@ -469,10 +469,8 @@ namespace DrawingManagementCommon.Files
                 {
 
                     // DownloadFileName is the name the file was saved under, given or the server's,
-                    // percent-encoded. Hidden_PdfFileName ends up holding the unescaped name, so
-                    // later opens use the name actually written to disk.
-                    Hidden_PdfFileName = dmsWR.DownloadFileName;
-
+                    // percent-encoded. Hidden_PdfFileName holds the unescaped name, so later opens
+                    // use the name actually written to disk.
                     Hidden_PdfFileName = Uri.UnescapeDataString(dmsWR.DownloadFileName);
 
                     IsInvoked = true;
@@ -510,10 +508,6 @@ namespace DrawingManagementCommon.Files
             // ダイアログを表示する
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                String filename = sfd.FileName;
-                // The dialog's full path is split into directory and file name for DoDownload.
-                String foldername = System.IO.Path.GetFileName(sfd.FileName);
-
                 // ここでダウンロード
                 using (DrawingManagementCommon.Trans.DmsWebRequest dmsWR = new DmsWebRequest(form))
                 {
@@ -550,7 +544,7 @@ namespace DrawingManagementCommon.Files
                         {
                             if (HiddenFileExists(true))
                             {
-                                string wkFile = this.Hidden_FilePath + Path.DirectorySeparatorChar + Path.DirectorySeparatorChar + this.Hidden_FileName;
+                                string wkFile = this.Hidden_FilePath + Path.DirectorySeparatorChar + this.Hidden_FileName;
                                 File.Copy(wkFile, sfd.FileName);
                                 DMSMessageBox.ShowMessage("I0001", new string[] { DmsLanguage.GetText(LabelId.saveAs) });
                             }
@@ -636,7 +630,7 @@ namespace DrawingManagementCommon.Files
                     {
                         if (HiddenFileExists(true))
                         {
-                            string wkFile = this.Hidden_FilePath + Path.DirectorySeparatorChar + Path.DirectorySeparatorChar + this.Hidden_FileName;
+                            string wkFile = this.Hidden_FilePath + Path.DirectorySeparatorChar + this.Hidden_FileName;
                             File.Copy(wkFile, FilePath);
                         }
                     }
@@ -689,7 +683,7 @@ namespace DrawingManagementCommon.Files
                 }
 
                 // The file opens in the application Windows associates with its extension.
-                Process p = Process.Start(FilePath);
+                Process.Start(FilePath);
             }
 
         }
@@ -983,8 +977,8 @@ namespace DrawingManagementCommon.Files
                 dmsWR.SetParams(Request.MachineName, Environment.MachineName);
 
                 // This blocks until the server's check completes.
-                Task<Boolean> NodeResult = dmsWR.DoPostAsync(isShowMessage, "");
-                if (NodeResult.Result)
+                Task<Boolean> CheckResult = dmsWR.DoPostAsync(isShowMessage, "");
+                if (CheckResult.Result)
                 {
                     if (string.IsNullOrWhiteSpace(dmsWR.ResMessageId))
                     {
@@ -1115,8 +1109,8 @@ namespace DrawingManagementCommon.Files
             // Each timestamp falls back to the other, so a record with only one of the two times
             // set still stamps both the creation and the last-write time. When both are null,
             // nothing is changed.
-            DateTime? fileMakeTime = FILE_MAKE_TIME ?? FILE_UPD_TIME ?? null;
-            DateTime? fileUpdTime = FILE_UPD_TIME ?? FILE_MAKE_TIME ?? null;
+            DateTime? fileMakeTime = FILE_MAKE_TIME ?? FILE_UPD_TIME;
+            DateTime? fileUpdTime = FILE_UPD_TIME ?? FILE_MAKE_TIME;
             //明細台帳の詳細欄の作成・更新の情報は日付を変換しないでフロントで見てることを注意する
             if (fileMakeTime.HasValue)
             {

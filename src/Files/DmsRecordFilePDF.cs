@@ -112,25 +112,25 @@ namespace DrawingManagementCommon.Files
             // An empty record name leaves only the extension, for example ".pdf", as the suggested
             // name.
             string val = RecordNameSecure + ext;
-            using (SaveFileDialog frm = new SaveFileDialog())
+            using (SaveFileDialog sfd = new SaveFileDialog())
             {
-                frm.FileName = val;
+                sfd.FileName = val;
 
                 // Owning the dialog by the form keeps it modal over that screen. Cancel falls
                 // through and returns false with no message.
-                DialogResult confirmResult = frm.ShowDialog(form);
+                DialogResult confirmResult = sfd.ShowDialog(form);
                 if (confirmResult == DialogResult.OK)
                 {
                     try
                     {
                         // [ɓ̖̃t@CɓꍇA̓
-                        if (IsFileinUse(frm.FileName))
+                        if (IsFileinUse(sfd.FileName))
                         {
                             // E0094 is set before the copy so that a target file held open by
                             // another process is reported instead of failing inside File.Copy.
                             ResMessageId = "E0094";
                             ResMessageArgs = new string[2] {DmsLanguage.GetText(LabelId.saveAs),
-                                System.IO.Path.GetFileName(frm.FileName)};
+                                System.IO.Path.GetFileName(sfd.FileName)};
                             if (isMessageBox)
                             {
                                 DMSMessageBox.ShowMessage(MessageId, ResMessageArgs);
@@ -140,7 +140,7 @@ namespace DrawingManagementCommon.Files
 
                         // dialogŎw肵棊move
                         System.IO.File.Copy(
-                            Path.Combine(Hidden_PdfPath, Hidden_PdfFileName), frm.FileName,
+                            Path.Combine(Hidden_PdfPath, Hidden_PdfFileName), sfd.FileName,
                              true);
                         if (isMessageBox)
                         {

@@ -45,27 +45,27 @@ namespace DrawingManagementCommon.Lock
         {
             List<DmsHaitaItem> haitaList = new List<DmsHaitaItem>();
             // The request is disposed once the call finishes, whether it succeeds or fails.
-            using (DmsWebRequest or = new DmsWebRequest(UserInfo.GetInstance(),pgId))
+            using (DmsWebRequest req = new DmsWebRequest(UserInfo.GetInstance(),pgId))
             {
 
                 // When true, the lock is taken. When false, only the check call is made.
                 if (isnomal)
                 {
-                    or.WebAPI = WebAPIDefine.HaitaLock;
+                    req.WebAPI = WebAPIDefine.HaitaLock;
                 }
                 //排他できているかのチェックと解除をまとめたもの  nomalflag == falseなら、チェックだけ
                 else
                 {
-                    or.WebAPI = WebAPIDefine.HaitaLockCheckSingle;
+                    req.WebAPI = WebAPIDefine.HaitaLockCheckSingle;
                 }
-                or.SetParams("HaitaList", list);
+                req.SetParams("HaitaList", list);
                 // Api呼出
-                    Task <bool> t = or.DoPostAsync(false, "");
+                    Task <bool> t = req.DoPostAsync(false, "");
                     
                     // Reading Result blocks the calling thread until the POST completes.
                     if (t.Result)
                     {
-                    haitaList = or.DeserializeObject<List<DmsHaitaItem>>("HaitaInfo");
+                    haitaList = req.DeserializeObject<List<DmsHaitaItem>>("HaitaInfo");
 
                     }
             }
@@ -90,12 +90,12 @@ namespace DrawingManagementCommon.Lock
         {
             try
             {
-                using (var r = new DmsWebRequest(UserInfo.GetInstance(),pgId))
+                using (var req = new DmsWebRequest(UserInfo.GetInstance(),pgId))
                 {
-                    r.WebAPI = WebAPIDefine.HaitaRelease;
-                    r.SetParams("HaitaList", list);
+                    req.WebAPI = WebAPIDefine.HaitaRelease;
+                    req.SetParams("HaitaList", list);
                     // Api呼出
-                    Task<bool> t = r.DoPostAsync(false, "");
+                    Task<bool> t = req.DoPostAsync(false, "");
                     // Only success is logged. A false result is silently ignored.
                     if (t.Result)
                     {

@@ -22,7 +22,7 @@ namespace DrawingManagementCommon.Message
         /// IDs listed here make IsCanContinu return false. They are matched exactly, so the case
         /// must match.
         /// </summary>
-        private static string[] _cannotCntinueMsgIds = { "C0001", "C0004", "C0006" }; // 処理続行不可能なメッセージID
+        private static string[] _cannotContinueMsgIds = { "C0001", "C0004", "C0006" }; // 処理続行不可能なメッセージID
 
         /// <summary>剃る用データベースメッセージ区分</summary>
         public const string StatusMessageKbn = "S";
@@ -169,7 +169,7 @@ namespace DrawingManagementCommon.Message
             {
                 // Array.IndexOf returns -1 when the ID is absent, so only the listed IDs block
                 // processing.
-                return Array.IndexOf(_cannotCntinueMsgIds, id) < 0;
+                return Array.IndexOf(_cannotContinueMsgIds, id) < 0;
             }
         }
 

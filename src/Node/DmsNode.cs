@@ -81,30 +81,30 @@ namespace DrawingManagementCommon.Node
         /// Explicit conversion from a DmsNodeItem, copying its folder fields one by one into a new
         /// DmsNode. A field added to either type is not carried over unless a line is added here.
         /// </summary>
-        public static explicit operator DmsNode(DmsNodeItem v)
+        public static explicit operator DmsNode(DmsNodeItem item)
         {
             // A fresh instance is always returned, so changes to the result never touch the source
             // item. A null source throws NullReferenceException on the first read.
             DmsNode w_entity = new DmsNode();
 
 
-            w_entity.FOLDER_ID = v.FOLDER_ID;
-            w_entity.FOLDER_NAME = v.FOLDER_NAME;
-            w_entity.FOLDER_OWNER = v.FOLDER_OWNER;
-            w_entity.FOLDER_TYPE = v.FOLDER_TYPE;
-            w_entity.PFOLDER_ID = v.PFOLDER_ID;
-            w_entity.SECURITY = v.SECURITY;
-            w_entity.SORT_KEY = v.SORT_KEY;
-            w_entity.ZOKUSEI_GROUP_ID = v.ZOKUSEI_GROUP_ID;
-            w_entity.ZOKUSEI_GROUP_NAME = v.ZOKUSEI_GROUP_NAME;
-            w_entity.ZOKUSEI_KOMOKU_ID = v.ZOKUSEI_KOMOKU_ID;
-            w_entity.ZOKUSEI_KOMOKU_NAME = v.ZOKUSEI_KOMOKU_NAME;
-            w_entity.ZOKUSEI_SELECT_VALUE = v.ZOKUSEI_SELECT_VALUE;
-            w_entity.RECORD_ID = v.RECORD_ID;
-            w_entity.FILE_ID = v.FILE_ID;
-            w_entity.DOC_KIND_KBN = v.DOC_KIND_KBN;
-            w_entity.OI_NO = v.OI_NO;
-            w_entity.KAITEI_NO = v.KAITEI_NO;
+            w_entity.FOLDER_ID = item.FOLDER_ID;
+            w_entity.FOLDER_NAME = item.FOLDER_NAME;
+            w_entity.FOLDER_OWNER = item.FOLDER_OWNER;
+            w_entity.FOLDER_TYPE = item.FOLDER_TYPE;
+            w_entity.PFOLDER_ID = item.PFOLDER_ID;
+            w_entity.SECURITY = item.SECURITY;
+            w_entity.SORT_KEY = item.SORT_KEY;
+            w_entity.ZOKUSEI_GROUP_ID = item.ZOKUSEI_GROUP_ID;
+            w_entity.ZOKUSEI_GROUP_NAME = item.ZOKUSEI_GROUP_NAME;
+            w_entity.ZOKUSEI_KOMOKU_ID = item.ZOKUSEI_KOMOKU_ID;
+            w_entity.ZOKUSEI_KOMOKU_NAME = item.ZOKUSEI_KOMOKU_NAME;
+            w_entity.ZOKUSEI_SELECT_VALUE = item.ZOKUSEI_SELECT_VALUE;
+            w_entity.RECORD_ID = item.RECORD_ID;
+            w_entity.FILE_ID = item.FILE_ID;
+            w_entity.DOC_KIND_KBN = item.DOC_KIND_KBN;
+            w_entity.OI_NO = item.OI_NO;
+            w_entity.KAITEI_NO = item.KAITEI_NO;
 
             // FOLDER_TYPE, SORT_KEY, OI_NO and KAITEI_NO are value or nullable types and are
             // copied as they are, including null.

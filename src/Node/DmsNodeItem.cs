@@ -591,7 +591,7 @@ namespace DrawingManagementCommon.Node
                 case DmsCommonConstValue.FOLDER_TYPE.TODO_CABINET:
                 case DmsCommonConstValue.FOLDER_TYPE.TODO_USER_REQUEST:
                 case DmsCommonConstValue.FOLDER_TYPE.TODO_APPROVED:
-                    if (!FOLDER_ID.Equals("0"))
+                    if (!FOLDER_ID.Equals(FOLDER_ID_ROOT))
                     {
                         // 照会依頼or申請
                         ToolStripItem menu = ContextMenuStrip.Items.Add(DmsLanguage.GetText(_folderType == DmsCommonConstValue.FOLDER_TYPE.TODO_CABINET ? LabelId.inquiry : LabelId.applicationReturn), null, OnShinsei);

@@ -86,7 +86,7 @@ namespace DrawingManagementCommon.Option
             // Unlike most flags this tests for not "0": "1", "2", an empty value and a missing
             // table or row all read as true.
             string optionStr = getValue(OPTION_ID.SAIBAN);
-            if (optionStr != "0")
+            if (optionStr != OFF)
             {
                 return true;
             }
