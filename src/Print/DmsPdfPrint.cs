@@ -164,7 +164,6 @@ namespace DrawingManagementCommon.Print
                 foreach (DmsPrintItem pdfName in pdfFileNames)
                 {
                     string target = pdfName.FilePath;
-                    List<string> uploadList = new List<string>() { target };
 
                     //印刷ログの送信
                     using (DmsWebRequest reqPull = new DmsWebRequest(targetForm))
@@ -177,7 +176,7 @@ namespace DrawingManagementCommon.Print
                         reqPull.SetParams(Request.MachineName, Environment.MachineName);
 
                         //非同期処理
-                        Task res = reqPull.DoPostAsync(false, "");
+                        _ = reqPull.DoPostAsync(false, "");
                     }
 
                     string extension = System.IO.Path.GetExtension(target);

@@ -68,7 +68,7 @@ namespace DrawingManagementCommon.Print
                             string pTargetFileName,
                             string pTargetExtension,
                             List<string> pTargetWords,
-                            int pTimeOut = 60000)
+                            int pTimeOut = DmsPdfPrint.PRINT_JOB_WAIT_TIME_OUT)
         {
             this.mstrTargetPrintername = pTargetPrinterName;
             this.mstrTargetFileName = pTargetFileName;
@@ -172,7 +172,7 @@ namespace DrawingManagementCommon.Print
             {
                 // ローカルプリントサーバの取得
                 using (LocalPrintServer printServer = new LocalPrintServer())
-                using (PrintQueue pd = printServer.GetPrintQueue(this.mstrTargetPrintername))
+                using (PrintQueue queue = printServer.GetPrintQueue(this.mstrTargetPrintername))
                 {
                     // スプーリング（印刷開始）を検知した場合true
                     bool Spooling = false;
@@ -196,11 +196,11 @@ namespace DrawingManagementCommon.Print
                     // IsTarget is found again on each poll; target keeps the last matched job.
                     while (!exit)
                     {
-                        pd.Refresh();
+                        queue.Refresh();
                         IsTarget = false;
 
                         // ジョブ情報取得
-                        foreach (PrintSystemJobInfo job in pd.GetPrintJobInfoCollection())
+                        foreach (PrintSystemJobInfo job in queue.GetPrintJobInfoCollection())
                         {
                             if (job == null)
                             {
@@ -302,7 +302,7 @@ namespace DrawingManagementCommon.Print
                         }
 
                         // Polls about every 10 ms plus the queue refresh time.
-                        Thread.Sleep(10);
+                        Thread.Sleep(DmsPdfPrint.QUEUE_POLLING_INTERVAL);
 
                         // 指定時間が経っても検知できない場合は抜ける
                         if (stopwatch.ElapsedMilliseconds > this.mintTimeOut)

@@ -13,18 +13,18 @@ namespace DrawingManagementCommon.Utility
         /// </summary>
         public static string TrimFullWith(string value)
         {
-            System.Text.StringBuilder bildRet = new System.Text.StringBuilder();
+            System.Text.StringBuilder builder = new System.Text.StringBuilder();
             if (!string.IsNullOrEmpty(value))
             {
                 foreach (char chr in value.ToCharArray())
                 {
                     if (GetByteCount(chr) == 1)
                     {
-                        bildRet.Append(chr);
+                        builder.Append(chr);
                     }
                 }
             }
-            return bildRet.ToString();
+            return builder.ToString();
         }
 
         /// <summary>

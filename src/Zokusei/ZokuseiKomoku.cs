@@ -391,25 +391,25 @@ namespace DrawingManagementCommon.Zokusei
                     return dateCell;
                 case DmsZokuseiType.Number:
                     CurrencyCellType numCell = new CurrencyCellType();
-                    numCell.DecimalPlaces = this.LENGTH_DEC > 0 ? Convert.ToInt32(this.LENGTH_DEC) : 0;
+                    numCell.DecimalPlaces = this.LENGTH_DEC > 0 ? this.LENGTH_DEC : 0;
                     numCell.ShowCurrencySymbol = false;
-                    string maxlength;
+                    string maxValue;
                     if (this.LENGTH_DEC > 0)
                     {
                         // Worked example: LENGTH_INT 3 and LENGTH_DEC 2 give "999.99", so the cell
                         // accepts -999.99 to 999.99. The first digit is written out so that
                         // LENGTH_INT 1 still yields "9".
-                        maxlength = "9" + new String('9', (LENGTH_INT - 1)) + ".9" + new String('9', (LENGTH_DEC - 1));
+                        maxValue = "9" + new String('9', (LENGTH_INT - 1)) + ".9" + new String('9', (LENGTH_DEC - 1));
                     }
                     else
                     {
                         // With no decimals the bound is LENGTH_INT nines, so LENGTH_INT 4 allows
                         // -9999 to 9999. LENGTH_INT 0 or below makes the String count negative,
                         // and the constructor throws.
-                        maxlength = "9" + new String('9', (LENGTH_INT - 1));
+                        maxValue = "9" + new String('9', (LENGTH_INT - 1));
                     }
-                    numCell.MaximumValue = decimal.Parse(maxlength);
-                    numCell.MinimumValue = decimal.Parse("-" + maxlength);
+                    numCell.MaximumValue = decimal.Parse(maxValue);
+                    numCell.MinimumValue = decimal.Parse("-" + maxValue);
                     numCell.EnableSubEditor = false;
 
                     return numCell;
@@ -417,7 +417,7 @@ namespace DrawingManagementCommon.Zokusei
                     CheckBoxCellType checkboxCell = new CheckBoxCellType();
                     return checkboxCell;
                 case DmsZokuseiType.ComboBox:
-                    ComboBoxCellType comobobox = new ComboBoxCellType();
+                    ComboBoxCellType comboCell = new ComboBoxCellType();
                     if (this.ZOKUSEI_SELECT_VALUE != null)
                     {
                         // The Keys go to ItemData and the Values go to Items at the same index, so
@@ -432,8 +432,8 @@ namespace DrawingManagementCommon.Zokusei
                             itemDatas[i] = data.Key;
                             items[i] = data.Value;
                         }
-                        comobobox.ItemData = itemDatas;
-                        comobobox.Items = items;
+                        comboCell.ItemData = itemDatas;
+                        comboCell.Items = items;
                     }
 
                     // Only "0" leaves the box editable. Any other flag value, including null,
@@ -441,16 +441,16 @@ namespace DrawingManagementCommon.Zokusei
                     if (this.SELECT_ONLY_FLG == "0")
                     {
                         // プルダウンのみ選択のチェックがないとき
-                        comobobox.Editable = true;
+                        comboCell.Editable = true;
                     }
                     else
                     {
                         //プルダウンのみ選択のチェックがあるとき
-                        comobobox.EditorValue = EditorValue.ItemData;
+                        comboCell.EditorValue = EditorValue.ItemData;
                     }
 
-                    comobobox.MaxLength = Constants.ONE_KILO_BYTE;
-                    return comobobox;
+                    comboCell.MaxLength = Constants.ONE_KILO_BYTE;
+                    return comboCell;
                 case DmsZokuseiType.Button:
                     ButtonCellType btnCell = new ButtonCellType();
                     return btnCell;
@@ -492,7 +492,7 @@ namespace DrawingManagementCommon.Zokusei
         public string GetInitValue()
         {
             string initValue = this.INIT;
-            bool exsistValue = false;
+            bool existsValue = false;
 
             // An INIT that is blank or whitespace does not pass through the type checks below.
             // Only Saiban (first list entry) and KaiteiNo ("0") get a fallback; every other type
@@ -538,9 +538,9 @@ namespace DrawingManagementCommon.Zokusei
                     {
                         // The INIT value is matched against the display Value, not the Key. A
                         // ComboBox limited to list items drops an INIT that matches no entry.
-                        exsistValue = this.ZOKUSEI_SELECT_VALUE.Where(r => this.INIT == r.Value).Count() > 0;
+                        existsValue = this.ZOKUSEI_SELECT_VALUE.Where(r => this.INIT == r.Value).Count() > 0;
                     }
-                    if (!exsistValue && "1".Equals(this.SELECT_ONLY_FLG))
+                    if (!existsValue && "1".Equals(this.SELECT_ONLY_FLG))
                     {
                         initValue = "";
                     }
@@ -549,12 +549,12 @@ namespace DrawingManagementCommon.Zokusei
                 case DmsZokuseiType.Saiban:
                     if (this.ZOKUSEI_SELECT_VALUE != null)
                     {
-                        exsistValue = this.ZOKUSEI_SELECT_VALUE.Where(r => this.INIT == r.Value).Count() > 0;
+                        existsValue = this.ZOKUSEI_SELECT_VALUE.Where(r => this.INIT == r.Value).Count() > 0;
                     }
                     // A Saiban value must exist in the list whatever SELECT_ONLY_FLG says. When it
                     // does not, the first list entry is used, or "" when the list is null or
                     // empty.
-                    if (!exsistValue)
+                    if (!existsValue)
                     {
                         initValue = "";
                     }
