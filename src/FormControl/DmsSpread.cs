@@ -882,7 +882,7 @@ namespace DrawingManagementCommon.FormControl
                     StringUtility.GetByteLength(ConvertUtility.ToString(this.ActiveSheet.ColumnHeader.Cells[0, j].Text, ""));
 
                 //文字数を計算
-                colcntmax = Convert.ToInt32(byteCount);
+                colcntmax = byteCount;
 
                 // The byte length of the header text stands for its width in font-size units; e.g.
                 // 10 bytes at font size 9 needs 90 units.

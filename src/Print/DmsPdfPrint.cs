@@ -166,17 +166,17 @@ namespace DrawingManagementCommon.Print
                     string target = pdfName.FilePath;
 
                     //印刷ログの送信
-                    using (DmsWebRequest reqPull = new DmsWebRequest(targetForm))
+                    using (DmsWebRequest reqLog = new DmsWebRequest(targetForm))
                     {
-                        reqPull.WebAPI = WebAPIDefine.PrintoutLog;                                    // 印刷ログ発行のWebAPI
-                        reqPull.SetParams("FILE_NAME", Path.GetFileName(target));                     // ファイル名
-                        reqPull.SetParams("RECORD_ID", pdfName.RECORD_ID);                                    // レコードID
-                        reqPull.SetParams("KAITEI_NO", pdfName.KAITEI_NO);                       // 改訂番号
-                        reqPull.SetParams("MEMO", printDialog.PrinterSettings.PrinterName);                // メモ
-                        reqPull.SetParams(Request.MachineName, Environment.MachineName);
+                        reqLog.WebAPI = WebAPIDefine.PrintoutLog;                                    // 印刷ログ発行のWebAPI
+                        reqLog.SetParams("FILE_NAME", Path.GetFileName(target));                     // ファイル名
+                        reqLog.SetParams("RECORD_ID", pdfName.RECORD_ID);                                    // レコードID
+                        reqLog.SetParams("KAITEI_NO", pdfName.KAITEI_NO);                       // 改訂番号
+                        reqLog.SetParams("MEMO", printDialog.PrinterSettings.PrinterName);                // メモ
+                        reqLog.SetParams(Request.MachineName, Environment.MachineName);
 
                         //非同期処理
-                        _ = reqPull.DoPostAsync(false, "");
+                        _ = reqLog.DoPostAsync(false, "");
                     }
 
                     string extension = System.IO.Path.GetExtension(target);

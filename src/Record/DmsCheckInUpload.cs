@@ -425,15 +425,15 @@ namespace DrawingManagementCommon.Record
                 result = false;
                 StringBuilder sb = new StringBuilder();
                 string label = DmsLanguage.GetText(isForCheckIn ? LabelId.checkIn : LabelId.upload);
-                foreach (var ex in exclusionList)
+                foreach (var excluded in exclusionList)
                 {
-                    string[] excMessageArgs = ex.ResMessageArgs;
+                    string[] excMessageArgs = excluded.ResMessageArgs;
 
                     // E0061 takes the machine name as its only argument instead of the operation
                     // label.
-                    if (ex.MessageId == "E0061")
+                    if (excluded.MessageId == "E0061")
                     {
-                        excMessageArgs = new string[] { ex.MachineName };
+                        excMessageArgs = new string[] { excluded.MachineName };
                     }
                     else
                     {
@@ -443,7 +443,7 @@ namespace DrawingManagementCommon.Record
                         {
                             // This writes into the ResMessageArgs array of the record itself, so
                             // the replaced label persists on that record.
-                            if (!DmsMessage.IsCritical(ex.MessageId))
+                            if (!DmsMessage.IsCritical(excluded.MessageId))
                                 excMessageArgs[0] = label;
                         }
                         else
@@ -453,8 +453,8 @@ namespace DrawingManagementCommon.Record
                     }
 
                     sb.Append(
-                        DmsMessage.GetMessageWithId(ex.MessageId, excMessageArgs)
-                        + $" ({ex.FILE_NAME})\n"
+                        DmsMessage.GetMessageWithId(excluded.MessageId, excMessageArgs)
+                        + $" ({excluded.FILE_NAME})\n"
                         );
                 }
                 DMSMessageBox.ShowMessage("E0003", label, sb.ToString());
@@ -497,21 +497,21 @@ namespace DrawingManagementCommon.Record
         public string CreateExclusionMessage(string procName)
         {
             StringBuilder sb = new StringBuilder();
-            foreach (DmsRecordFile ex in exclusionList)
+            foreach (DmsRecordFile excluded in exclusionList)
             {
                 // Same argument rules as the exclusion report in FileUpload; keep both in step
                 // when message ids change.
-                string[] excMessageArgs = ex.ResMessageArgs;
+                string[] excMessageArgs = excluded.ResMessageArgs;
 
-                if (ex.MessageId == "E0061")
+                if (excluded.MessageId == "E0061")
                 {
-                    excMessageArgs = new string[] { ex.MachineName };
+                    excMessageArgs = new string[] { excluded.MachineName };
                 }
                 else
                 {
                     if (excMessageArgs != null && excMessageArgs.Length >= 1)
                     {
-                        if (!DmsMessage.IsCritical(ex.MessageId))
+                        if (!DmsMessage.IsCritical(excluded.MessageId))
                             excMessageArgs[0] = procName;
                     }
                     else
@@ -521,8 +521,8 @@ namespace DrawingManagementCommon.Record
                 }
 
                 sb.Append(
-                    DmsMessage.GetMessageWithId(ex.MessageId, excMessageArgs)
-                    + $" ({ex.FILE_NAME})\n"
+                    DmsMessage.GetMessageWithId(excluded.MessageId, excMessageArgs)
+                    + $" ({excluded.FILE_NAME})\n"
                     );
             }
 
